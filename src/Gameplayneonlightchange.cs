@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class Gameplayneonlightchange : MonoBehaviour
+{
+    public bool lensflareaccess;
+    int k;
+    // Use this for initialization
+    void Start()
+    {
+        Invoke("ColorChange", 0.3f);
+    }
+
+
+    /// <summary>
+    /// Cycles k through 0..9 every 0.2 s, so Allneonlightcolors needs at least ten entries; the
+    /// first call uses index 1.
+    /// </summary>
+    void ColorChange()
+    {
+        if (k < 9)
+        {
+            k++;
+        }
+        else
+        {
+            k = 0;
+        }
+
+
+        // lensflareaccess picks which component takes the colour: the projector material or the
+        // lens flare.
+        if (!lensflareaccess)
+        {
+            gameObject.GetComponent<Projector>().material.color = GameObject.FindGameObjectWithTag("RaceManager").GetComponent<Store_car_assets>().Allneonlightcolors[k];
+        }
+        else
+        {
+            gameObject.GetComponent<LensFlare>().color = GameObject.FindGameObjectWithTag("RaceManager").GetComponent<Store_car_assets>().Allneonlightcolors[k];
+        }
+
+
+       
+        Invoke("ColorChange", 0.2f);
+    }
+}
