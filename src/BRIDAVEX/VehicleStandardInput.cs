@@ -238,6 +238,17 @@ namespace BRIDAVEX
             }
         }
 
+        /// <summary>
+        /// A crash costs the drift in progress and counts as a hit for the max-hits mission.
+        /// </summary>
+        private void OnCollisionEnter(Collision collision)
+        {
+            Car_Hitted = true;
+            makestop = 0f;
+            Display_FailedScore();
+            driftchecker.dc.maxhitcountassign();
+        }
+
         // FixedUpdate is used for all vehicle control to ensure consistent handling
         private void FixedUpdate()
         {

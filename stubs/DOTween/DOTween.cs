@@ -1,0 +1,4 @@
+// Stand-in for DOTween: only the namespace, which Gameplay_Redirect imports; nothing in it is used.
+namespace DG.Tweening
+{
+}

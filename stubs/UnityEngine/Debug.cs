@@ -1,0 +1,29 @@
+// Stand-in for the engine (UnityEngine): Debug (each log line goes to EngineHost.Out) and
+// UnityException.
+using System;
+
+namespace UnityEngine
+{
+	public static class Debug
+	{
+		static string Text(object message) { return message == null ? "Null" : message.ToString(); }
+
+		public static void Log(object message) { EngineHost.Out.WriteLine(Text(message)); }
+
+		public static void LogWarning(object message) { EngineHost.Out.WriteLine("Warning: " + Text(message)); }
+
+		public static void LogError(object message) { EngineHost.Out.WriteLine("Error: " + Text(message)); }
+
+		// Lines are drawn in the editor only; nothing is printed here.
+		public static void DrawLine(Vector3 start, Vector3 end) { }
+
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+	}
+
+	public class UnityException : Exception
+	{
+		public UnityException() { }
+
+		public UnityException(string message) : base(message) { }
+	}
+}
