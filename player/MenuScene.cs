@@ -9,6 +9,18 @@ public static class MenuScene
 {
 	public const string Name = "MainMenu";
 
+	/// <summary>
+	/// The host's stand-in for a finger on a slider (nothing here draws or takes touches):
+	/// `call MusicBar Slide 0.3` moves the volume slider to 0.3.
+	/// </summary>
+	class SliderInput : MonoBehaviour
+	{
+		void Slide(float value)
+		{
+			GetComponent<UISlider>().value = Mathf.Clamp01(value);
+		}
+	}
+
 	/// <summary>Cars in the showroom, with their prices (car 0 is free).</summary>
 	static readonly int[] CarPrices = { 0, 10000, 20000 };
 
@@ -105,7 +117,7 @@ public static class MenuScene
 		viewport.bottomRight = viewBottomRight.transform;
 
 		Build.At(Build.Obj("Planet"), 0f, 5f, 20f).AddComponent<SpinPlanet>();
-		GameObject drag = Build.At(Build.Obj("DragItem"), 3f, 0.5f, 0f);
+		GameObject drag = Build.At(Build.Obj("DragItem"), 0f, 0f, 0f);
 		Build.Box(drag, new Vector3(1f, 1f, 1f), false);
 		drag.AddComponent<DragMouse>();
 
@@ -130,6 +142,7 @@ public static class MenuScene
 		GameObject music = Build.Obj("MusicBar", settings);
 		// The slider shows the volume saved last time (ControllerMenu saves it every frame).
 		music.AddComponent<UISlider>().value = PlayerPrefs.HasKey("Volume") ? PlayerPrefs.GetFloat("Volume") : 1f;
+		music.AddComponent<SliderInput>();
 		cm.Music_bar = music;
 		Build.Obj("VolumeDial", settings).AddComponent<Dial>();
 		Button("SettingsOk", settings);
@@ -246,7 +259,7 @@ public static class MenuScene
 		cm.coins_btn = LabelledButton("BuyCarBtn", menu, "");
 		cm.video_btn = LabelledButton("CarVideoBtn", menu, "");
 		cm.unlockallbtnmainmenu = Button("UnlockAllCarsBtn", menu);
-		cm.Lock_ = Build.Obj("CarLocked", menu);
+		cm.Lock_ = Build.Label("CarLocked", menu, "Locked");
 		cm.carmodiftbtn = Button("GarageBtn", menu);
 		Button("DriverBtn", menu);
 		Button("SettingsBtn", menu);
@@ -375,7 +388,7 @@ public static class MenuScene
 			mb.AddComponent<UICenterOnClick>();
 			mb.AddComponent<UIButton>();
 			mb.AddComponent<UISprite>();
-			Build.Label("MapBtn" + m + "Name", mb, Levels.SceneNames[m % Levels.SceneNames.Length]);
+			Build.Obj("MapBtn" + m + "Frame", mb);
 			Build.Obj("MapBtn" + m + "Lock", mb).AddComponent<UISprite>();
 			Myunlock unlock = mb.AddComponent<Myunlock>();
 			unlock.num = m * 5;
@@ -430,7 +443,7 @@ public static class MenuScene
 			day.AddComponent<UIButton>();
 			day.AddComponent<TweenScale>().enabled = false;
 			Build.Obj("Day" + d + "Back", day);
-			Build.Label("Day" + d + "Number", day, "Day " + (d + 1));
+			Build.Obj("Day" + d + "Coin", day);
 			Build.Obj("Day" + d + "Claimed", day, null, false);
 			Build.Label("Day" + d + "Today", day, "Today", false);
 			daily.Highlited_sprite[d] = day;

@@ -42,8 +42,7 @@ public class UICenterOnClick : MonoBehaviour
 		Transform parent = transform.parent;
 		if (parent == null)
 			return;
-		Vector3 p = transform.localPosition;
-		parent.localPosition = new Vector3(-p.x, -p.y, -p.z);
+		parent.localPosition = Vector3.zero - transform.localPosition;
 	}
 }
 
