@@ -279,7 +279,7 @@ public static class LevelScene
 		Level_Cmpt next = null;
 		for (int i = nodes; i >= 1; i--)
 		{
-			GameObject node = Block("LapNode" + i, lapNodes, null, new Vector3(0f, 1f, i * LapLength), new Vector3(190f, 0.6f, 2f), true);
+			GameObject node = Block("LapNode" + i, lapNodes, null, new Vector3(0f, 1f, i * LapLength), new Vector3(300f, 0.6f, 2f), true);
 			node.SetActive(i == 1);
 			node.AddComponent<AudioSource>();
 			Level_Cmpt lc = node.AddComponent<Level_Cmpt>();
@@ -295,7 +295,7 @@ public static class LevelScene
 		CheckpointScript first = null, previous = null;
 		for (int i = 1; i <= 5; i++)
 		{
-			GameObject cp = Block("Checkpoint" + i, checkpoints, null, new Vector3(0f, 1f, i * 100f), new Vector3(190f, 0.6f, 2f), true);
+			GameObject cp = Block("Checkpoint" + i, checkpoints, null, new Vector3(0f, 1f, i * 100f), new Vector3(300f, 0.6f, 2f), true);
 			cp.SetActive(i == 1);
 			CheckpointScript cs = cp.AddComponent<CheckpointScript>();
 			if (previous != null)
@@ -306,21 +306,23 @@ public static class LevelScene
 		}
 		previous.nextnode = first.gameObject;
 
-		// The edge stretch on the left (z 30 to 230): a wall the edge ray reaches from 8 m and, 2 m
-		// left of the road's centre, the flags the car's left edge colliders touch when it swings
-		// over to the left. The wall is a trigger, so an edge drift into it is no crash.
-		Block("EdgeWall", track, null, new Vector3(-10f, 0.7f, 130f), new Vector3(1f, 1.4f, 200f), true, EdgeLayer);
-		Block("EdgeFlags", track, "EdgeFlag", new Vector3(-2.5f, 0.3f, 130f), new Vector3(2f, 0.6f, 200f), true);
+		// The edge stretch on the left (z 30 to 230): a wall 12.5 m left of the road's centre (out of
+		// the edge ray's 8 m while the car keeps to the centre) and, from 6.5 m left of the centre
+		// (where the ray, even aslant, reaches the wall) to the wall, the flags that the car's left
+		// edge colliders meet when it swings over to the left. The wall is a trigger, so an edge drift
+		// into it is no crash.
+		Block("EdgeWall", track, null, new Vector3(-13f, 0.7f, 130f), new Vector3(1f, 1.4f, 200f), true, EdgeLayer);
+		Block("EdgeFlags", track, "EdgeFlag", new Vector3(-9.5f, 0.3f, 130f), new Vector3(6f, 0.6f, 200f), true);
 
-		// Wrong-way markers along both sides: driving along +z the car's right side sees "Right",
-		// turned round it sees "Left".
-		Block("WayRight", track, "Right", new Vector3(100f, 0.7f, 500f), new Vector3(1f, 1.4f, 3000f), true, WayLayer);
-		Block("WayLeft", track, "Left", new Vector3(-100f, 0.7f, 500f), new Vector3(1f, 1.4f, 3000f), true, WayLayer);
+		// Wrong-way markers along both sides, 80 m out (the check looks 115 m): driving along +z the
+		// car's right side sees "Right", turned round it sees "Left".
+		Block("WayRight", track, "Right", new Vector3(80f, 0.7f, 500f), new Vector3(1f, 1.4f, 3000f), true, WayLayer);
+		Block("WayLeft", track, "Left", new Vector3(-80f, 0.7f, 500f), new Vector3(1f, 1.4f, 3000f), true, WayLayer);
 
-		// Off-road on the right: a car that stays there two seconds is reset.
-		Block("Ground", track, "ground", new Vector3(55f, -0.3f, 500f), new Vector3(80f, 0.4f, 3000f), true);
+		// Off-road on the right (x 15 to 75): a car that stays there two seconds is reset.
+		Block("Ground", track, "ground", new Vector3(45f, -0.3f, 500f), new Vector3(60f, 0.4f, 3000f), true);
 
-		// Something solid to hit, a little right of the straight line (z 60 to 120).
-		Block("Barrier", track, null, new Vector3(9f, 0.7f, 90f), new Vector3(3f, 1.4f, 60f), false);
+		// Something solid to hit, right of the road (z 60 to 120, from 10 m right of the centre).
+		Block("Barrier", track, null, new Vector3(11.5f, 0.7f, 90f), new Vector3(3f, 1.4f, 60f), false);
 	}
 }

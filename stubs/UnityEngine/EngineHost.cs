@@ -313,7 +313,7 @@ namespace UnityEngine
 		// ---- calls ----
 
 		static readonly Dictionary<(Type, string), MethodInfo> methodCache = new Dictionary<(Type, string), MethodInfo>();
-		static readonly Dictionary<(Type, string), MethodInfo> messageCache = new Dictionary<(Type, string), MethodInfo>();
+		static readonly Dictionary<(Type, string, bool), MethodInfo> messageCache = new Dictionary<(Type, string, bool), MethodInfo>();
 
 		// A parameterless instance method (public or not) declared on the type or a base below MonoBehaviour.
 		internal static MethodInfo FindMethod(Type type, string name)
@@ -332,15 +332,17 @@ namespace UnityEngine
 		}
 
 		// A method with no parameter or one, for SendMessage.
-		internal static MethodInfo FindMessage(Type type, string name)
+		/// <summary>The method a message reaches; with an overload, the one taking as many values as were sent.</summary>
+		internal static MethodInfo FindMessage(Type type, string name, bool withValue)
 		{
-			(Type, string) key = (type, name);
+			(Type, string, bool) key = (type, name, withValue);
 			MethodInfo found;
 			if (messageCache.TryGetValue(key, out found)) return found;
 			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 			{
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (m.Name == name && m.GetParameters().Length <= 1 && !m.ContainsGenericParameters) { found = m; break; }
+					if (m.Name == name && m.GetParameters().Length <= 1 && !m.ContainsGenericParameters
+						&& (found == null || m.GetParameters().Length == (withValue ? 1 : 0))) found = m;
 				if (found != null) break;
 			}
 			messageCache[key] = found;

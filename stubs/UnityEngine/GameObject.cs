@@ -171,7 +171,7 @@ namespace UnityEngine
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
 				if ((object)mb == null || mb.destroyed) continue;
-				MethodInfo m = EngineHost.FindMessage(mb.GetType(), methodName);
+				MethodInfo m = EngineHost.FindMessage(mb.GetType(), methodName, value != null);
 				if (m == null) continue;
 				received = true;
 				ParameterInfo[] ps = m.GetParameters();
