@@ -57,6 +57,7 @@ public static class LevelScene
 			Color.white, new Color(1f, 0.95f, 0.6f), Color.red, Color.green, Color.blue,
 			new Color(0f, 1f, 1f), new Color(1f, 0f, 1f), new Color(1f, 0.5f, 0f), new Color(0.5f, 0f, 1f), new Color(1f, 0.4f, 0.7f) };
 
+		GameObject firstCheckpoint = BuildCheckpoints();
 		GameObject checker = Build.Obj("driftchecker");
 		driftchecker dc = checker.AddComponent<driftchecker>();
 		Levels.FillTasks(checker.AddComponent<TasksAll>());
@@ -174,7 +175,7 @@ public static class LevelScene
 
 		// Career missions show the timer; freestyle shows the count-up timer and has no laps.
 		GameObject lapNodes = Build.Obj("LapNodes");
-		dc.freestyleenable = new GameObject[] { freeTimerPanel };
+		dc.freestyleenable = new GameObject[] { freeTimerPanel, firstCheckpoint };
 		dc.freestyledisable = new GameObject[] { timerPanel, laps, lapNodes };
 
 		// The floating edge score and the tire effects the cars share.
@@ -260,6 +261,29 @@ public static class LevelScene
 	}
 
 	/// <summary>
+	/// The checkpoint chain, every 100 m; the last one leads back to the first. Built before the
+	/// mission tracker and all active, so in freestyle their Start hides them first and then
+	/// driftchecker's Start shows the first one (freestyleenable) to begin the chain.
+	/// </summary>
+	static GameObject BuildCheckpoints()
+	{
+		GameObject checkpoints = Build.Obj("Checkpoints");
+		CheckpointScript first = null, previous = null;
+		for (int i = 1; i <= 5; i++)
+		{
+			GameObject cp = Block("Checkpoint" + i, checkpoints, null, new Vector3(0f, 1f, i * 100f), new Vector3(300f, 0.6f, 2f), true);
+			CheckpointScript cs = cp.AddComponent<CheckpointScript>();
+			if (previous != null)
+				previous.nextnode = cp;
+			else
+				first = cs;
+			previous = cs;
+		}
+		previous.nextnode = first.gameObject;
+		return first.gameObject;
+	}
+
+	/// <summary>
 	/// The road runs straight along +z from the cars at the origin. The triggers are cut to heights
 	/// that keep the car's parts apart: lap nodes and checkpoints (y 0.7 to 1.3) meet only the body,
 	/// the edge flags (y 0 to 0.6) also the edge colliders, the ground patch (below y 0) only the
@@ -289,22 +313,6 @@ public static class LevelScene
 			next = lc;
 		}
 		finish.transform.position = new Vector3(0f, 0f, nodes * LapLength);
-
-		// The checkpoint chain, every 100 m; the last one leads back to the first.
-		GameObject checkpoints = Build.Obj("Checkpoints", track);
-		CheckpointScript first = null, previous = null;
-		for (int i = 1; i <= 5; i++)
-		{
-			GameObject cp = Block("Checkpoint" + i, checkpoints, null, new Vector3(0f, 1f, i * 100f), new Vector3(300f, 0.6f, 2f), true);
-			cp.SetActive(i == 1);
-			CheckpointScript cs = cp.AddComponent<CheckpointScript>();
-			if (previous != null)
-				previous.nextnode = cp;
-			else
-				first = cs;
-			previous = cs;
-		}
-		previous.nextnode = first.gameObject;
 
 		// The edge stretch on the left (z 30 to 230): a wall 12.5 m left of the road's centre (out of
 		// the edge ray's 8 m while the car keeps to the centre) and, from 6.5 m left of the centre
