@@ -230,9 +230,24 @@ public static class LevelScene
 		// A car off the track (not tagged CAR) that turns to its heading and drives on.
 		GameObject ai = Build.At(Build.Obj("AICar"), -300f, 0f, 0f);
 		ai.AddComponent<Rigidbody>();
-		VehicleController aiController = ai.AddComponent<VehicleController>();
-		aiController.throttleInput = 0.3f;
+		AiInput input = ai.AddComponent<AiInput>();
 		ai.AddComponent<FollowHeading>().heading = 90f;
+		input.car = ai.AddComponent<VehicleController>();
+	}
+
+	/// <summary>
+	/// The AI car's own input, set each step before FollowHeading adds its turn and the controller
+	/// drives, as a player's input component does: steady throttle, no steering of its own.
+	/// </summary>
+	class AiInput : MonoBehaviour
+	{
+		public VehicleController car;
+
+		void FixedUpdate()
+		{
+			car.throttleInput = 0.3f;
+			car.steerInput = 0f;
+		}
 	}
 
 	/// <summary>A tilting UI button (Accel_Brake_effect on a RectTransform).</summary>
