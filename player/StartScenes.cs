@@ -33,7 +33,10 @@ public static class StartScenes
 	static void BuildStart()
 	{
 		OrthoCamera("Main Camera", null, "MainCamera");
-		Build.Obj("OBMENOAdsManager").AddComponent<OBMENOAdsManager>();
+		GameObject manager = Build.Obj("OBMENOAdsManager");
+		manager.AddComponent<OBMENOAdsManager>();
+		// The settings holder rides along; its values are static.
+		manager.AddComponent<AdIDs>();
 	}
 
 	static void BuildLogo()
