@@ -1,6 +1,8 @@
 // Stand-in for the engine (UnityEngine): WWW, a real download (http, https, or file:// read from
-// disk) with a 10 s timeout; a coroutine that yields it waits until it is done.
+// disk) with a 10 s timeout; a coroutine that yields it waits until it is done. A host whose name
+// was not found is remembered for a minute, as a device's resolver caches the answer.
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Net.Http;
 using System.Text;
@@ -11,6 +13,7 @@ namespace UnityEngine
 	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+		static readonly ConcurrentDictionary<string, (DateTime, string)> unknownHosts = new ConcurrentDictionary<string, (DateTime, string)>();
 
 		readonly Task task;
 		byte[] data;
@@ -39,11 +42,26 @@ namespace UnityEngine
 					err = "Unsupported URL: " + address;
 					return;
 				}
-				using (HttpResponseMessage response = await client.GetAsync(address))
+				string host = new Uri(address).Host;
+				(DateTime, string) unknown;
+				if (unknownHosts.TryGetValue(host, out unknown) && DateTime.UtcNow - unknown.Item1 < TimeSpan.FromMinutes(1))
 				{
-					data = await response.Content.ReadAsByteArrayAsync();
-					if (!response.IsSuccessStatusCode)
-						err = (int)response.StatusCode + " " + response.ReasonPhrase;
+					err = unknown.Item2;
+					return;
+				}
+				try
+				{
+					using (HttpResponseMessage response = await client.GetAsync(address))
+					{
+						data = await response.Content.ReadAsByteArrayAsync();
+						if (!response.IsSuccessStatusCode)
+							err = (int)response.StatusCode + " " + response.ReasonPhrase;
+					}
+				}
+				catch (HttpRequestException e) when (e.HttpRequestError == HttpRequestError.NameResolutionError)
+				{
+					err = e.Message;
+					unknownHosts[host] = (DateTime.UtcNow, err);
 				}
 			}
 			catch (TaskCanceledException) { err = "Request timeout"; }
