@@ -10,7 +10,6 @@ namespace UnityEngine
 		public float orthographicSize = 5f;
 		public float fieldOfView = 60f;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 		public Rect rect = new Rect(0f, 0f, 1f, 1f);
 		float aspectValue;
 		bool aspectSet;
@@ -30,11 +29,6 @@ namespace UnityEngine
 			get { return aspectSet ? aspectValue : Screen.width * rect.width / (Screen.height * rect.height); }
 			set { aspectValue = value; aspectSet = true; }
 		}
-
-		public void ResetAspect() { aspectSet = false; }
-
-		public int pixelWidth { get { return (int)(Screen.width * rect.width); } }
-		public int pixelHeight { get { return (int)(Screen.height * rect.height); } }
 
 		// Half the view's width and height at distance z along the view axis.
 		void HalfSize(float z, out float hw, out float hh)
@@ -56,17 +50,17 @@ namespace UnityEngine
 			return ViewportToScreenPoint(WorldToViewportPoint(position));
 		}
 
-		public Vector3 ViewportToScreenPoint(Vector3 v)
+		Vector3 ViewportToScreenPoint(Vector3 v)
 		{
 			return new Vector3((rect.x + v.x * rect.width) * Screen.width, (rect.y + v.y * rect.height) * Screen.height, v.z);
 		}
 
-		public Vector3 ScreenToViewportPoint(Vector3 s)
+		Vector3 ScreenToViewportPoint(Vector3 s)
 		{
 			return new Vector3((s.x / Screen.width - rect.x) / rect.width, (s.y / Screen.height - rect.y) / rect.height, s.z);
 		}
 
-		public Vector3 ViewportToWorldPoint(Vector3 v)
+		Vector3 ViewportToWorldPoint(Vector3 v)
 		{
 			float hw, hh;
 			HalfSize(v.z, out hw, out hh);

@@ -32,8 +32,6 @@ namespace UnityEngine
 
 		public static float timeSinceLevelLoad { get { return (float)(timeValue - levelLoadTime); } }
 
-		public static float unscaledDeltaTime { get { return 1f / 60f; } }
-
 		internal static void Reset()
 		{
 			timeValue = 0;

@@ -154,10 +154,6 @@ namespace UnityEngine
 			return new Vector3(Div(v.x, localScaleValue.x), Div(v.y, localScaleValue.y), Div(v.z, localScaleValue.z));
 		}
 
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-
 		// Puts t in this transform's place (AddComponent<RectTransform>()).
 		internal void ReplaceWith(Transform t)
 		{
