@@ -175,7 +175,7 @@ public static class LevelScene
 
 		// Career missions show the timer; freestyle shows the count-up timer and has no laps.
 		GameObject lapNodes = Build.Obj("LapNodes");
-		dc.freestyleenable = new GameObject[] { freeTimerPanel, firstCheckpoint };
+		dc.freestyleenable = new GameObject[] { freeTimerPanel, firstCheckpoint.transform.parent.gameObject, firstCheckpoint };
 		dc.freestyledisable = new GameObject[] { timerPanel, laps, lapNodes };
 
 		// The floating edge score and the tire effects the cars share.
@@ -278,7 +278,8 @@ public static class LevelScene
 	/// <summary>
 	/// The checkpoint chain, every 100 m; the last one leads back to the first. Built before the
 	/// mission tracker and all active, so in freestyle their Start hides them first and then
-	/// driftchecker's Start shows the first one (freestyleenable) to begin the chain.
+	/// driftchecker's Start shows the first one (freestyleenable) to begin the chain; in the other
+	/// modes it hides the whole chain.
 	/// </summary>
 	static GameObject BuildCheckpoints()
 	{

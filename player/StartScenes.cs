@@ -37,6 +37,19 @@ public static class StartScenes
 		manager.AddComponent<OBMENOAdsManager>();
 		// The settings holder rides along; its values are static.
 		manager.AddComponent<AdIDs>();
+		manager.AddComponent<AdSettingsWindow>();
+	}
+
+	/// <summary>
+	/// The editor's part that the host plays: the ad settings window's save button,
+	/// `call OBMENOAdsManager SaveAdDetails`, which writes AdIDs back to EditorDetails.xml.
+	/// </summary>
+	class AdSettingsWindow : MonoBehaviour
+	{
+		void SaveAdDetails()
+		{
+			OBMENOReadXML.SaveAdDetails();
+		}
 	}
 
 	static void BuildLogo()

@@ -25,7 +25,7 @@ public class MenuAdButtonHandler : MonoBehaviour
 	{
 		// Touches are ignored while a web view page is on top, so taps do not reach the ad
 		// underneath.
-		if(OBMENOAdsManager.Instance.IsMoreGamesShowing || OBMENOAdsManager.Instance.IsExitShowing)
+		if(OBMENOAdsManager.Instance.IsShowingWebview)
 			return ;
 
 		if(Input.touchCount > 0)

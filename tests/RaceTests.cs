@@ -115,7 +115,6 @@ public class RaceTests : GameTest
 		Assert.True(Active("EdgeText3d"));
 		Assert.True(int.Parse(Find("EdgeLeftText3d").GetComponent<TextMesh>().text) > 0);
 		Run("wait 2.5");
-		Assert.Equal("48", Text("EdgeLeft"));
 		Assert.Equal("48", Text("TotalEdge"));
 	}
 

@@ -108,8 +108,7 @@ public class StartupTests : GameTest
 	public void MenuAd_TapIgnoredWhileMoreGamesShows()
 	{
 		Start();
-		Run("wait 0.2", "call OBMENOAdsManager showMenuAddisplay");
-		Manager.IsMoreGamesShowing = true;
+		Run("wait 0.2", "call OBMENOAdsManager showMenuAddisplay", "call OBMENOAdsManager ShowMoreGames");
 		Run("touch 640 360", "wait 0.1");
 		Assert.DoesNotContain("OpenURL:", Log.ToString());
 		Assert.Equal(0, Pref("displayed"));
@@ -180,7 +179,7 @@ public class StartupTests : GameTest
 			AdIDs.Admob_ID = "unit-7";
 			AdIDs.Xml_ID = 7;
 			AdIDs.GameName = "Drift";
-			OBMENOReadXML.SaveAdDetails();
+			Run("call OBMENOAdsManager SaveAdDetails");
 			string xml = File.ReadAllText(EditorDetailsPath);
 			Assert.Contains("<AdmobID>unit-7</AdmobID>", xml);
 			Assert.Contains("<XmlID>7</XmlID>", xml);

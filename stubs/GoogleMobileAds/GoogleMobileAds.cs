@@ -24,7 +24,6 @@ namespace GoogleMobileAds.Api
 
 	public class AdFailedToLoadEventArgs : EventArgs
 	{
-		public string Message { get; set; }
 	}
 
 	public class CustomNativeEventArgs : EventArgs
@@ -33,19 +32,15 @@ namespace GoogleMobileAds.Api
 
 	public class Reward : EventArgs
 	{
-		public string Type { get; set; }
-		public double Amount { get; set; }
 	}
 
 	public class InterstitialAd
 	{
 		readonly AdClock clock;
 
-		public event EventHandler<EventArgs> OnAdClosed;
-
 		public InterstitialAd(string adUnitId)
 		{
-			clock = new AdClock("interstitial", Finished);
+			clock = new AdClock("interstitial", () => { });
 		}
 
 		public void LoadAd(AdRequest request)
@@ -61,12 +56,6 @@ namespace GoogleMobileAds.Api
 		public void Show()
 		{
 			clock.Show();
-		}
-
-		void Finished()
-		{
-			if (OnAdClosed != null)
-				OnAdClosed(this, EventArgs.Empty);
 		}
 	}
 
@@ -107,7 +96,7 @@ namespace GoogleMobileAds.Api
 		void Finished()
 		{
 			if (OnAdRewarded != null)
-				OnAdRewarded(this, new Reward { Type = "coins", Amount = 1 });
+				OnAdRewarded(this, new Reward());
 			if (OnAdClosed != null)
 				OnAdClosed(this, EventArgs.Empty);
 		}

@@ -44,9 +44,8 @@ namespace Funly.SkyStudio
 
 		public SkyProfile skyProfile;
 
-		/// <summary>The sky's upper and middle colours as last applied.</summary>
+		/// <summary>The sky's upper colour as last applied.</summary>
 		public Color upperColor;
-		public Color middleColor;
 
 		void Awake()
 		{
@@ -58,7 +57,6 @@ namespace Funly.SkyStudio
 		public void UpdateSkyForCurrentTime()
 		{
 			upperColor = skyProfile.GetGroup<ColorKeyframeGroup>("SkyUpperColorKey").keyframes[0].color;
-			middleColor = skyProfile.GetGroup<ColorKeyframeGroup>("SkyMiddleColorKey").keyframes[0].color;
 		}
 	}
 }

@@ -8,13 +8,7 @@ namespace UnityEngine
 	{
 		protected readonly string className;
 
-		public AndroidJavaObject(string className, params object[] args)
-		{
-			this.className = className;
-			Print("new " + className + "(" + Args(args) + ")");
-		}
-
-		internal AndroidJavaObject(string className, bool quiet)
+		internal AndroidJavaObject(string className)
 		{
 			this.className = className;
 		}
@@ -45,7 +39,7 @@ namespace UnityEngine
 		{
 			Print(className + "." + fieldName);
 			if (typeof(FieldType) == typeof(AndroidJavaObject))
-				return (FieldType)(object)new AndroidJavaObject(className + "." + fieldName, true);
+				return (FieldType)(object)new AndroidJavaObject(className + "." + fieldName);
 			return default(FieldType);
 		}
 
@@ -54,6 +48,6 @@ namespace UnityEngine
 
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className) : base(className, true) { }
+		public AndroidJavaClass(string className) : base(className) { }
 	}
 }

@@ -4,15 +4,10 @@ namespace UnityEngine
 {
 	public class AudioClip : Object
 	{
-		public float length;
 	}
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		public float volume = 1f;
-		public float pitch = 1f;
-		public bool loop;
 		bool playing;
 
 		// Playing from Play until Stop, while enabled on an active object.

@@ -9,10 +9,8 @@ namespace UnityEngine
 		public bool orthographic;
 		public float orthographicSize = 5f;
 		public float fieldOfView = 60f;
-		public float nearClipPlane = 0.3f;
+		const float NearClipPlane = 0.3f;
 		public Rect rect = new Rect(0f, 0f, 1f, 1f);
-		float aspectValue;
-		bool aspectSet;
 
 		// The active object tagged MainCamera, its Camera.
 		public static Camera main
@@ -24,11 +22,7 @@ namespace UnityEngine
 			}
 		}
 
-		public float aspect
-		{
-			get { return aspectSet ? aspectValue : Screen.width * rect.width / (Screen.height * rect.height); }
-			set { aspectValue = value; aspectSet = true; }
-		}
+		public float aspect { get { return Screen.width * rect.width / (Screen.height * rect.height); } }
 
 		// Half the view's width and height at distance z along the view axis.
 		void HalfSize(float z, out float hw, out float hh)
@@ -78,7 +72,7 @@ namespace UnityEngine
 		public Ray ScreenPointToRay(Vector3 position)
 		{
 			Vector3 v = ScreenToViewportPoint(position);
-			v.z = nearClipPlane;
+			v.z = NearClipPlane;
 			Vector3 start = ViewportToWorldPoint(v);
 			Vector3 dir = orthographic ? transform.forward : start - transform.position;
 			return new Ray(start, dir);

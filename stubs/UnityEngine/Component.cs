@@ -1,6 +1,5 @@
 // Stand-in for the engine (UnityEngine): Component, Behaviour (enabled) and MonoBehaviour (Invoke,
 // coroutines, print); the lifecycle calls themselves are made by EngineHost.
-using System;
 using System.Collections;
 
 namespace UnityEngine
@@ -24,19 +23,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return gameObjectRef.GetComponent<T>(); }
 
-		public Component GetComponent(Type type) { return gameObjectRef.GetComponent(type); }
-
-		public T GetComponentInChildren<T>() { return gameObjectRef.GetComponentInChildren<T>(); }
-
 		public T[] GetComponentsInChildren<T>() { return gameObjectRef.GetComponentsInChildren<T>(); }
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObjectRef.GetComponentsInChildren<T>(includeInactive); }
-
-		public void SendMessage(string methodName) { gameObjectRef.SendMessage(methodName); }
-
-		public void SendMessage(string methodName, object value) { gameObjectRef.SendMessage(methodName, value); }
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObjectRef.SendMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component
@@ -70,8 +57,6 @@ namespace UnityEngine
 		}
 
 		public void CancelInvoke() { EngineHost.CancelInvokes(this, null); }
-
-		public void CancelInvoke(string methodName) { EngineHost.CancelInvokes(this, methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{

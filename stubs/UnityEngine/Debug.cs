@@ -10,20 +10,13 @@ namespace UnityEngine
 
 		public static void Log(object message) { EngineHost.Out.WriteLine(Text(message)); }
 
-		public static void LogWarning(object message) { EngineHost.Out.WriteLine("Warning: " + Text(message)); }
-
 		public static void LogError(object message) { EngineHost.Out.WriteLine("Error: " + Text(message)); }
 
-		// Lines are drawn in the editor only; nothing is printed here.
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { EngineHost.Out.WriteLine("DrawLine " + start + " -> " + end); }
 	}
 
 	public class UnityException : Exception
 	{
-		public UnityException() { }
-
 		public UnityException(string message) : base(message) { }
 	}
 }

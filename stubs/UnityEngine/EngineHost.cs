@@ -1,6 +1,7 @@
 // Stand-in for the engine (UnityEngine): EngineHost, the part of the engine's player that the host
 // program drives: scenes and prefabs built in code, the frame loop (fixed steps, input, Start,
 // Update, Invoke, coroutines, LateUpdate, end of frame), object lifecycle and destruction.
+// Mouse: a tap on a collider presses it (OnMouseDown); the next tap drags it there for 0.5 s.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,6 +34,8 @@ namespace UnityEngine
 		static double fixedAccum;
 		static int invokeSeq;
 		static TextWriter output = Console.Out;
+		static GameObject pressed;
+		static double dragUntil = -1;
 
 		class InvokeEntry
 		{
@@ -532,12 +535,15 @@ namespace UnityEngine
 			{
 				fixedAccum -= Time.fixedDeltaTime;
 				Time.inFixed = true;
-				try { ForEachRunning("FixedUpdate", true); }
-				finally { Time.inFixed = false; }
-				try { Physics.Step(Time.fixedDeltaTime); }
+				try
+				{
+					ForEachRunning("FixedUpdate", true);
+					Physics.Step(Time.fixedDeltaTime);
+				}
 				catch (Exception e) { LogException(e); }
+				finally { Time.inFixed = false; }
 			}
-			if (Input.BeginFrame()) MouseHit();
+			MouseHit(Input.BeginFrame());
 			StartPass();
 			ForEachRunning("Update", true);
 			RunInvokes();
@@ -547,18 +553,28 @@ namespace UnityEngine
 			EndOfFrame();
 		}
 
-		static void MouseHit()
+		static void MouseHit(bool tapped)
 		{
 			try
 			{
-				Camera cam = Camera.main;
-				if (cam == null) return;
-				Vector2 p = Input.tapPoint;
-				RaycastHit hit;
-				if (!Physics.Raycast(cam.ScreenPointToRay(new Vector3(p.x, p.y, 0f)), out hit)) return;
-				GameObject go = hit.collider.gameObject;
-				go.SendMessage("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);
-				go.SendMessage("OnMouseDrag", null, SendMessageOptions.DontRequireReceiver);
+				if (tapped && pressed != null && dragUntil < 0) dragUntil = Time.timeValue + 0.5;
+				else if (tapped)
+				{
+					pressed = null;
+					dragUntil = -1;
+					Camera cam = Camera.main;
+					RaycastHit hit;
+					if (cam == null || !Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit)) return;
+					pressed = hit.collider.gameObject;
+					pressed.SendMessage("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);
+				}
+				if (dragUntil < 0) return;
+				if (pressed == null || !pressed.activeInHierarchy || Time.timeValue >= dragUntil - 1e-9)
+				{
+					pressed = null;
+					dragUntil = -1;
+				}
+				else pressed.SendMessage("OnMouseDrag", null, SendMessageOptions.DontRequireReceiver);
 			}
 			catch (Exception e) { LogException(e); }
 		}
@@ -617,6 +633,8 @@ namespace UnityEngine
 			pendingScene = null;
 			sceneName = null;
 			fixedAccum = 0;
+			pressed = null;
+			dragUntil = -1;
 			QuitRequested = false;
 			Time.Reset();
 			Input.Reset();

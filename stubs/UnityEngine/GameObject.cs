@@ -19,8 +19,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) : this(name, false) { }
 
 		internal GameObject(string name, bool rect)
@@ -76,7 +74,7 @@ namespace UnityEngine
 
 		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 
-		public T GetComponentInChildren<T>(bool includeInactive)
+		T GetComponentInChildren<T>(bool includeInactive)
 		{
 			if (!includeInactive && !activeInHierarchy) return default(T);
 			T own = GetComponent<T>();
@@ -112,7 +110,7 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		public Component AddComponent(Type type)
+		Component AddComponent(Type type)
 		{
 			if (typeof(Transform).IsAssignableFrom(type))
 			{
@@ -160,8 +158,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{

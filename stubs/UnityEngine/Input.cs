@@ -1,5 +1,5 @@
 // Stand-in for the engine (UnityEngine): Input (keys, axes, one touch and the mouse, as the host
-// sets them through EngineHost.SetKey and EngineHost.Tap), Touch, TouchPhase and KeyCode.
+// sets them through EngineHost.SetKey and EngineHost.Tap), Touch and KeyCode.
 using System;
 using System.Collections.Generic;
 
@@ -17,13 +17,9 @@ namespace UnityEngine
 		Mouse0, Mouse1, Mouse2
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-
 	public struct Touch
 	{
 		public Vector2 position { get; set; }
-		public TouchPhase phase { get; set; }
-		public int fingerId { get; set; }
 	}
 
 	public static class Input
@@ -33,7 +29,7 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> released = new HashSet<KeyCode>();
 		static readonly List<KeyValuePair<KeyCode, bool>> pending = new List<KeyValuePair<KeyCode, bool>>();
 		static bool tapPending, tapNow;
-		internal static Vector2 tapPoint;
+		static Vector2 tapPoint;
 		static Vector3 mouse;
 
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
@@ -62,7 +58,6 @@ namespace UnityEngine
 			if (!tapNow || index != 0) throw new ArgumentException("Index out of bounds.");
 			Touch t = new Touch();
 			t.position = tapPoint;
-			t.phase = TouchPhase.Began;
 			return t;
 		}
 

@@ -45,8 +45,6 @@ namespace UnityEngine
 
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
-		public static void Destroy(Object obj) { Destroy(obj, 0f); }
-
 		public static void Destroy(Object obj, float t)
 		{
 			if (IsNull(obj)) return;

@@ -21,7 +21,7 @@ namespace UnityEngine
 		}
 
 		// The nearest Rigidbody on this object or its parents.
-		public Rigidbody attachedRigidbody
+		internal Rigidbody attachedRigidbody
 		{
 			get
 			{
@@ -34,16 +34,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Bounds bounds
-		{
-			get
-			{
-				Vector3 c, e;
-				WorldBox(out c, out e);
-				return new Bounds(c, e * 2f);
-			}
-		}
-
 		// Axis-aligned world box: centre and half extents.
 		internal virtual void WorldBox(out Vector3 center, out Vector3 extents)
 		{
@@ -53,10 +43,9 @@ namespace UnityEngine
 
 		// Distance along a ray (unit direction) to where it enters this collider; false if it misses or
 		// starts inside.
-		internal virtual bool RayHit(Vector3 origin, Vector3 dir, out float distance, out Vector3 normal)
+		internal virtual bool RayHit(Vector3 origin, Vector3 dir, out float distance)
 		{
 			distance = 0f;
-			normal = Vector3.zero;
 			return false;
 		}
 
@@ -93,7 +82,7 @@ namespace UnityEngine
 				Math.Abs(ax.z) * h.x + Math.Abs(ay.z) * h.y + Math.Abs(az.z) * h.z);
 		}
 
-		internal override bool RayHit(Vector3 origin, Vector3 dir, out float distance, out Vector3 normal)
+		internal override bool RayHit(Vector3 origin, Vector3 dir, out float distance)
 		{
 			Vector3 wc, h;
 			Quaternion rot;
@@ -102,9 +91,7 @@ namespace UnityEngine
 			Vector3 o = inv * (origin - wc), d = inv * dir;
 			float tMin = float.NegativeInfinity, tMax = float.PositiveInfinity;
 			int axis = -1;
-			float sign = 0f;
 			distance = 0f;
-			normal = Vector3.zero;
 			for (int i = 0; i < 3; i++)
 			{
 				if (Math.Abs(d[i]) < 1e-8f)
@@ -113,40 +100,19 @@ namespace UnityEngine
 					continue;
 				}
 				float t1 = (-h[i] - o[i]) / d[i], t2 = (h[i] - o[i]) / d[i];
-				float s = -1f;
-				if (t1 > t2) { float tmp = t1; t1 = t2; t2 = tmp; s = 1f; }
-				if (t1 > tMin) { tMin = t1; axis = i; sign = s; }
+				if (t1 > t2) { float tmp = t1; t1 = t2; t2 = tmp; }
+				if (t1 > tMin) { tMin = t1; axis = i; }
 				if (t2 < tMax) tMax = t2;
 				if (tMin > tMax) return false;
 			}
 			if (axis < 0 || tMin < 0f) return false;
-			Vector3 n = Vector3.zero;
-			n[axis] = sign;
 			distance = tMin;
-			normal = rot * n;
 			return true;
 		}
 	}
 
-	public struct Bounds
-	{
-		public Vector3 center;
-		public Vector3 size;
-
-		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
-
-		public Vector3 extents { get { return size * 0.5f; } }
-		public Vector3 min { get { return center - extents; } }
-		public Vector3 max { get { return center + extents; } }
-	}
-
 	public class Collision
 	{
-		public Collider collider;
-		public Rigidbody rigidbody;
-		public Vector3 relativeVelocity;
-		public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public class Rigidbody : Component
@@ -156,7 +122,6 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
 		public float maxAngularVelocity = 7f;
-		public float mass = 1f;
 		public bool isKinematic;
 
 		Vector3 pendingAccel;
@@ -167,39 +132,21 @@ namespace UnityEngine
 			all.Add(this);
 		}
 
-		public void AddRelativeForce(Vector3 force) { AddRelativeForce(force, ForceMode.Force); }
-
+		// Unit mass and inertia: Force acts as Acceleration, Impulse as VelocityChange.
 		public void AddRelativeForce(Vector3 force, ForceMode mode)
 		{
-			AddForce(transform.rotation * force, mode);
-		}
-
-		public void AddForce(Vector3 force, ForceMode mode)
-		{
 			if (isKinematic) return;
-			switch (mode)
-			{
-				case ForceMode.Force: pendingAccel += force / mass; break;
-				case ForceMode.Acceleration: pendingAccel += force; break;
-				case ForceMode.Impulse: velocity += force / mass; break;
-				default: velocity += force; break;
-			}
+			Vector3 f = transform.rotation * force;
+			if (mode == ForceMode.Force || mode == ForceMode.Acceleration) pendingAccel += f;
+			else velocity += f;
 		}
 
-		public void AddRelativeTorque(Vector3 torque) { AddRelativeTorque(torque, ForceMode.Force); }
-
-		// Unit inertia: torque over mass acts as angular acceleration.
 		public void AddRelativeTorque(Vector3 torque, ForceMode mode)
 		{
 			if (isKinematic) return;
 			Vector3 w = transform.rotation * torque;
-			switch (mode)
-			{
-				case ForceMode.Force: pendingAngularAccel += w / mass; break;
-				case ForceMode.Acceleration: pendingAngularAccel += w; break;
-				case ForceMode.Impulse: angularVelocity += w / mass; break;
-				default: angularVelocity += w; break;
-			}
+			if (mode == ForceMode.Force || mode == ForceMode.Acceleration) pendingAngularAccel += w;
+			else angularVelocity += w;
 			ClampSpin();
 		}
 
@@ -226,13 +173,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public const int DefaultRaycastLayers = ~4;
-
-		public static bool Raycast(Vector3 origin, Vector3 direction)
-		{
-			RaycastHit hit;
-			return Cast(origin, direction, float.PositiveInfinity, DefaultRaycastLayers, out hit);
-		}
+		const int DefaultRaycastLayers = ~4;
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance)
 		{
@@ -240,46 +181,14 @@ namespace UnityEngine
 			return Cast(origin, direction, maxDistance, DefaultRaycastLayers, out hit);
 		}
 
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask)
-		{
-			RaycastHit hit;
-			return Cast(origin, direction, maxDistance, layerMask, out hit);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
-		{
-			return Cast(origin, direction, float.PositiveInfinity, DefaultRaycastLayers, out hitInfo);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
-		{
-			return Cast(origin, direction, maxDistance, DefaultRaycastLayers, out hitInfo);
-		}
-
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
 			return Cast(origin, direction, maxDistance, layerMask, out hitInfo);
 		}
 
-		public static bool Raycast(Ray ray)
-		{
-			RaycastHit hit;
-			return Cast(ray.origin, ray.direction, float.PositiveInfinity, DefaultRaycastLayers, out hit);
-		}
-
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			return Cast(ray.origin, ray.direction, float.PositiveInfinity, DefaultRaycastLayers, out hitInfo);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-		{
-			return Cast(ray.origin, ray.direction, maxDistance, DefaultRaycastLayers, out hitInfo);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
-		{
-			return Cast(ray.origin, ray.direction, maxDistance, layerMask, out hitInfo);
 		}
 
 		static bool Cast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask, out RaycastHit hitInfo)
@@ -292,14 +201,12 @@ namespace UnityEngine
 			{
 				if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
 				float d;
-				Vector3 n;
-				if (!c.RayHit(origin, dir, out d, out n) || d > maxDistance) continue;
+				if (!c.RayHit(origin, dir, out d) || d > maxDistance) continue;
 				if (found && d >= hitInfo.distance) continue;
 				found = true;
 				hitInfo.collider = c;
 				hitInfo.distance = d;
 				hitInfo.point = origin + dir * d;
-				hitInfo.normal = n;
 			}
 			return found;
 		}
@@ -391,8 +298,8 @@ namespace UnityEngine
 				}
 				else
 				{
-					Send(c.a, "OnCollisionEnter", MakeCollision(c.a, c.b));
-					Send(c.b, "OnCollisionEnter", MakeCollision(c.b, c.a));
+					Send(c.a, "OnCollisionEnter", new Collision());
+					Send(c.b, "OnCollisionEnter", new Collision());
 				}
 			}
 			foreach (Contact c in stayed)
@@ -402,24 +309,18 @@ namespace UnityEngine
 			}
 			foreach (Contact c in exited)
 			{
-				if (!c.trigger) continue;
+				// A collider disabled, deactivated or destroyed while inside leaves no exit, as in Unity.
+				if (!c.trigger || !c.a.Live || !c.b.Live) continue;
 				Send(c.a, "OnTriggerExit", c.b);
 				Send(c.b, "OnTriggerExit", c.a);
 			}
 		}
 
-		static Collision MakeCollision(Collider self, Collider other)
-		{
-			Rigidbody rs = self == null ? null : self.attachedRigidbody;
-			Rigidbody ro = other == null ? null : other.attachedRigidbody;
-			Vector3 v = (ro != null ? ro.velocity : Vector3.zero) - (rs != null ? rs.velocity : Vector3.zero);
-			return new Collision { collider = other, rigidbody = ro, relativeVelocity = v };
-		}
-
-		// To the collider's object and, if different, to its body's object; skipped once destroyed.
+		// To the collider's object and, if different, to its body's object; skipped once destroyed or
+		// inactive.
 		static void Send(Collider self, string message, object arg)
 		{
-			if (self == null || self.gameObject == null) return;
+			if (self == null || self.gameObject == null || !self.gameObject.activeInHierarchy) return;
 			GameObject go = self.gameObject;
 			Rigidbody rb = self.attachedRigidbody;
 			go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);

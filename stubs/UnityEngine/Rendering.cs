@@ -21,12 +21,6 @@ namespace UnityEngine
 			}
 			set { m_Material = value; }
 		}
-
-		public Material sharedMaterial
-		{
-			get { return m_Material; }
-			set { m_Material = value; }
-		}
 	}
 
 	public class MeshRenderer : Renderer
@@ -37,17 +31,6 @@ namespace UnityEngine
 	{
 		List<Vector3> positions = new List<Vector3> { Vector3.zero, Vector3.zero };
 		public Color startColor = Color.white;
-		public Color endColor = Color.white;
-
-		public int positionCount
-		{
-			get { return positions.Count; }
-			set
-			{
-				while (positions.Count > value) positions.RemoveAt(positions.Count - 1);
-				while (positions.Count < value) positions.Add(Vector3.zero);
-			}
-		}
 
 		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
 
@@ -57,7 +40,6 @@ namespace UnityEngine
 	public class TextMesh : Component
 	{
 		public string text = "";
-		public Color color = Color.white;
 	}
 
 	public class Projector : Behaviour
@@ -105,27 +87,13 @@ namespace UnityEngine
 
 	public struct ParticleCollisionEvent
 	{
-		public Vector3 intersection;
-		public Vector3 normal;
-		public Vector3 velocity;
 	}
 
-	// Play records the state asked for (shown by stateName, layer, normalizedTime).
+	// Nothing reads an animation's state here, so Play does nothing.
 	public class Animator : Behaviour
 	{
-		public string stateName { get; private set; }
-		public int layer { get; private set; }
-		public float normalizedTime { get; private set; }
+		public void Play(string stateName) { }
 
-		public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
-
-		public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
-
-		public void Play(string stateName, int layer, float normalizedTime)
-		{
-			this.stateName = stateName;
-			this.layer = layer;
-			this.normalizedTime = normalizedTime;
-		}
+		public void Play(string stateName, int layer, float normalizedTime) { }
 	}
 }

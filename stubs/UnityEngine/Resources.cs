@@ -10,8 +10,6 @@ namespace UnityEngine
 	{
 		readonly byte[] data;
 
-		public TextAsset() : this(new byte[0]) { }
-
 		internal TextAsset(byte[] data) { this.data = data; }
 
 		public byte[] bytes { get { return data; } }

@@ -12,11 +12,7 @@ namespace UnityEngine
 		internal Quaternion localRotationValue = Quaternion.identity;
 		internal Vector3 localScaleValue = Vector3.one;
 
-		public Transform parent
-		{
-			get { return parentRef; }
-			set { SetParent(value, true); }
-		}
+		public Transform parent { get { return parentRef; } }
 
 		public Transform root
 		{
@@ -31,8 +27,6 @@ namespace UnityEngine
 		public int childCount { get { return children.Count; } }
 
 		public Transform GetChild(int index) { return children[index]; }
-
-		public void SetParent(Transform p) { SetParent(p, true); }
 
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
@@ -98,12 +92,6 @@ namespace UnityEngine
 			set { localScaleValue = value; }
 		}
 
-		public Vector3 localEulerAngles
-		{
-			get { return localRotationValue.eulerAngles; }
-			set { localRotationValue = Quaternion.Euler(value); }
-		}
-
 		public Vector3 position
 		{
 			get { return parentRef != null ? parentRef.TransformPoint(localPositionValue) : localPositionValue; }
@@ -122,7 +110,7 @@ namespace UnityEngine
 			set { rotation = Quaternion.Euler(value); }
 		}
 
-		public Vector3 lossyScale
+		internal Vector3 lossyScale
 		{
 			get { return parentRef != null ? Vector3.Scale(parentRef.lossyScale, localScaleValue) : localScaleValue; }
 		}
@@ -136,18 +124,13 @@ namespace UnityEngine
 			localRotationValue = localRotationValue * Quaternion.AngleAxis(angle, axis);
 		}
 
-		public void Rotate(Vector3 eulers)
-		{
-			localRotationValue = localRotationValue * Quaternion.Euler(eulers);
-		}
-
-		public Vector3 TransformPoint(Vector3 p)
+		Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 local = localPositionValue + localRotationValue * Vector3.Scale(localScaleValue, p);
 			return parentRef != null ? parentRef.TransformPoint(local) : local;
 		}
 
-		public Vector3 InverseTransformPoint(Vector3 p)
+		Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 local = parentRef != null ? parentRef.InverseTransformPoint(p) : p;
 			Vector3 v = Quaternion.Inverse(localRotationValue) * (local - localPositionValue);

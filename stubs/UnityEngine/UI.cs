@@ -4,12 +4,10 @@ namespace UnityEngine.UI
 	public class Text : MonoBehaviour
 	{
 		public string text = "";
-		public Color color = Color.white;
 	}
 
 	public class Image : MonoBehaviour
 	{
 		public float fillAmount = 1f;
-		public Color color = Color.white;
 	}
 }

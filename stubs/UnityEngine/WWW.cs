@@ -19,11 +19,8 @@ namespace UnityEngine
 		byte[] data;
 		string err;
 
-		public readonly string url;
-
 		public WWW(string url)
 		{
-			this.url = url;
 			task = Task.Run(() => Download(url));
 		}
 
@@ -68,8 +65,6 @@ namespace UnityEngine
 			catch (Exception e) { err = e.Message; }
 		}
 
-		public bool isDone { get { return task.IsCompleted; } }
-
 		internal void WaitDone()
 		{
 			try { task.Wait(); }
@@ -104,15 +99,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Texture2D texture
-		{
-			get
-			{
-				Texture2D t = new Texture2D(2, 2);
-				byte[] b = bytes;
-				if (b.Length > 0) t.LoadImage(b);
-				return t;
-			}
-		}
+		public Texture2D texture { get { return new Texture2D(2, 2); } }
 	}
 }
