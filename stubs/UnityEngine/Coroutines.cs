@@ -1,7 +1,6 @@
 // Stand-in for the engine (UnityEngine): YieldInstruction, WaitForSeconds and Coroutine; EngineHost
 // steps coroutines each frame.
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -19,10 +18,9 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal int resumeFrame;
 		internal double resumeAt;
-		internal Coroutine waitFor;
 		internal bool done;
 
 		internal Coroutine() { }

@@ -147,13 +147,7 @@ namespace UnityEngine
 				if (!objects[i].destroyed) yield return objects[i];
 		}
 
-		public static IEnumerable<GameObject> AllObjects()
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in objects)
-				if (!go.destroyed) list.Add(go);
-			return list;
-		}
+		public static IEnumerable<GameObject> AllObjects() { return new List<GameObject>(LiveObjects()); }
 
 		public static GameObject FindAny(string name)
 		{
@@ -279,10 +273,7 @@ namespace UnityEngine
 			foreach (Component c in go.components.ToArray())
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
-				if ((object)mb == null) continue;
-				StopCoroutines(mb);
-				CancelInvokes(mb, null);
-				if (mb.awoken && !mb.destroyed) CallLifecycle(mb, "OnDestroy");
+				if ((object)mb != null && mb.awoken && !mb.destroyed) CallLifecycle(mb, "OnDestroy");
 			}
 			foreach (Transform child in go.transformRef.children.ToArray())
 				CallOnDestroy(child.gameObjectRef);
@@ -315,27 +306,17 @@ namespace UnityEngine
 
 		// ---- calls ----
 
-		static readonly Dictionary<(Type, string), MethodInfo> methodCache = new Dictionary<(Type, string), MethodInfo>();
 		static readonly Dictionary<(Type, string, bool), MethodInfo> messageCache = new Dictionary<(Type, string, bool), MethodInfo>();
 
 		// A parameterless instance method (public or not) declared on the type or a base below MonoBehaviour.
 		internal static MethodInfo FindMethod(Type type, string name)
 		{
-			(Type, string) key = (type, name);
-			MethodInfo found;
-			if (methodCache.TryGetValue(key, out found)) return found;
-			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-			{
-				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (m.Name == name && m.GetParameters().Length == 0 && !m.ContainsGenericParameters) { found = m; break; }
-				if (found != null) break;
-			}
-			methodCache[key] = found;
-			return found;
+			MethodInfo m = FindMessage(type, name, false);
+			return m != null && m.GetParameters().Length == 0 ? m : null;
 		}
 
-		// A method with no parameter or one, for SendMessage.
-		/// <summary>The method a message reaches; with an overload, the one taking as many values as were sent.</summary>
+		// The method (no parameter or one, public or not, on the type or a base below MonoBehaviour)
+		// that a message reaches; with an overload, the one taking as many values as were sent.
 		internal static MethodInfo FindMessage(Type type, string name, bool withValue)
 		{
 			(Type, string, bool) key = (type, name, withValue);
@@ -441,7 +422,7 @@ namespace UnityEngine
 			}
 			Coroutine co = new Coroutine();
 			co.owner = mb;
-			co.stack.Push(routine);
+			co.routine = routine;
 			coroutines.Add(co);
 			Step(co);
 			return co;
@@ -453,43 +434,31 @@ namespace UnityEngine
 				if (ReferenceEquals(co.owner, mb)) co.done = true;
 		}
 
+		// Runs the coroutine to its next yield: null waits a frame, WaitForSeconds its time, a WWW
+		// until its download is done.
 		static void Step(Coroutine co)
 		{
-			while (true)
+			bool moved;
+			try { moved = co.routine.MoveNext(); }
+			catch (Exception e)
 			{
-				IEnumerator top = co.stack.Peek();
-				bool moved;
-				try { moved = top.MoveNext(); }
-				catch (Exception e)
-				{
-					LogException(e);
-					co.done = true;
-					return;
-				}
-				if (co.done) return;
-				if (!moved)
-				{
-					co.stack.Pop();
-					if (co.stack.Count == 0) { co.done = true; return; }
-					continue;
-				}
-				object y = top.Current;
-				co.resumeFrame = Time.frameCount + 1;
-				co.resumeAt = 0;
-				co.waitFor = null;
-				if (y is WaitForSeconds)
-					co.resumeAt = Time.timeValue + ((WaitForSeconds)y).seconds;
-				else if (y is WWW)
-					((WWW)y).WaitDone();
-				else if (y is IEnumerator)
-				{
-					co.stack.Push((IEnumerator)y);
-					continue;
-				}
-				else if (y is Coroutine)
-					co.waitFor = (Coroutine)y;
+				LogException(e);
+				co.done = true;
 				return;
 			}
+			if (co.done) return;
+			if (!moved)
+			{
+				co.done = true;
+				return;
+			}
+			object y = co.routine.Current;
+			co.resumeFrame = Time.frameCount + 1;
+			co.resumeAt = 0;
+			if (y is WaitForSeconds)
+				co.resumeAt = Time.timeValue + ((WaitForSeconds)y).seconds;
+			else if (y is WWW)
+				((WWW)y).WaitDone();
 		}
 
 		static void RunCoroutines()
@@ -497,7 +466,6 @@ namespace UnityEngine
 			foreach (Coroutine co in coroutines.ToArray())
 			{
 				if (co.done || Time.frameCount < co.resumeFrame || Time.timeValue + 1e-9 < co.resumeAt) continue;
-				if (co.waitFor != null && !co.waitFor.done) continue;
 				Step(co);
 			}
 		}
@@ -613,7 +581,6 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			pendingScene = null;
 			foreach (GameObject go in objects.ToArray())
 				if (!go.destroyed && go.transformRef.parentRef == null) DestroyGameObject(go);
 			foreach (GameObject go in objects) go.destroyed = true;

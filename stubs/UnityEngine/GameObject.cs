@@ -72,16 +72,15 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-
-		T GetComponentInChildren<T>(bool includeInactive)
+		// Active objects only.
+		public T GetComponentInChildren<T>()
 		{
-			if (!includeInactive && !activeInHierarchy) return default(T);
+			if (!activeInHierarchy) return default(T);
 			T own = GetComponent<T>();
 			if (own != null) return own;
 			foreach (Transform child in transformRef.children)
 			{
-				T found = child.gameObjectRef.GetComponentInChildren<T>(includeInactive);
+				T found = child.gameObjectRef.GetComponentInChildren<T>();
 				if (found != null) return found;
 			}
 			return default(T);
@@ -110,7 +109,7 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		Component AddComponent(Type type)
+		internal Component AddComponent(Type type)
 		{
 			if (typeof(Transform).IsAssignableFrom(type))
 			{

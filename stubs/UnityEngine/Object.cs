@@ -87,16 +87,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original)
 		{
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject go = original as GameObject;
-			Component comp = original as Component;
-			if ((object)go == null && (object)comp != null) go = comp.gameObject;
-			if ((object)go == null)
-			{
-				Object copy = (Object)Activator.CreateInstance(original.GetType(), true);
-				CopyFields(original, copy, new Dictionary<Object, Object>());
-				copy.objectName = original.objectName + "(Clone)";
-				return copy;
-			}
+			GameObject go = (GameObject)original;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject clone;
 			EngineHost.building++;
@@ -111,7 +102,6 @@ namespace UnityEngine
 			finally { EngineHost.building--; }
 			if (EngineHost.building == 0 && clone.activeInHierarchy)
 				EngineHost.Activate(clone);
-			if ((object)comp != null) return map[comp];
 			return clone;
 		}
 
@@ -131,11 +121,7 @@ namespace UnityEngine
 			foreach (Component c in src.components)
 			{
 				if (c is Transform || c.destroyed) continue;
-				Component nc = (Component)Activator.CreateInstance(c.GetType(), true);
-				nc.gameObjectRef = dst;
-				dst.components.Add(nc);
-				EngineHost.RegisterComponent(nc);
-				map[c] = nc;
+				map[c] = dst.AddComponent(c.GetType());
 			}
 			foreach (Transform child in st.children)
 				CloneHierarchy(child.gameObject, dt, map);

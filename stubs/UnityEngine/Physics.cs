@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
 
-	public class Collider : Component
+	public abstract class Collider : Component
 	{
 		internal static readonly List<Collider> all = new List<Collider>();
 
@@ -35,19 +35,11 @@ namespace UnityEngine
 		}
 
 		// Axis-aligned world box: centre and half extents.
-		internal virtual void WorldBox(out Vector3 center, out Vector3 extents)
-		{
-			center = transform.position;
-			extents = Vector3.zero;
-		}
+		internal abstract void WorldBox(out Vector3 center, out Vector3 extents);
 
 		// Distance along a ray (unit direction) to where it enters this collider; false if it misses or
 		// starts inside.
-		internal virtual bool RayHit(Vector3 origin, Vector3 dir, out float distance)
-		{
-			distance = 0f;
-			return false;
-		}
+		internal abstract bool RayHit(Vector3 origin, Vector3 dir, out float distance);
 
 		internal bool Live
 		{

@@ -44,8 +44,6 @@ namespace UnityEngine
 		public Shader shader;
 		public Texture mainTexture;
 
-		Material() { }
-
 		public Material(Shader shader)
 		{
 			this.shader = shader;

@@ -14,13 +14,13 @@ namespace UnityEngine
 
 		public byte[] bytes { get { return data; } }
 
-		public string text
+		public string text { get { return Decode(data); } }
+
+		// UTF-8 text, or whatever its byte-order mark says.
+		internal static string Decode(byte[] data)
 		{
-			get
-			{
-				using (StreamReader reader = new StreamReader(new MemoryStream(data), Encoding.UTF8, true))
-					return reader.ReadToEnd();
-			}
+			using (StreamReader reader = new StreamReader(new MemoryStream(data), Encoding.UTF8, true))
+				return reader.ReadToEnd();
 		}
 	}
 

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -89,15 +88,7 @@ namespace UnityEngine
 			}
 		}
 
-		public string text
-		{
-			get
-			{
-				byte[] b = bytes;
-				using (StreamReader reader = new StreamReader(new MemoryStream(b), Encoding.UTF8, true))
-					return reader.ReadToEnd();
-			}
-		}
+		public string text { get { return TextAsset.Decode(bytes); } }
 
 		public Texture2D texture { get { return new Texture2D(2, 2); } }
 	}
