@@ -29,8 +29,7 @@ namespace BRIDAVEX
 		/// <summary>The heading on the ground plane, from the yaw alone.</summary>
 		Vector3 FlatForward()
 		{
-			double yaw = transform.eulerAngles.y * Math.PI / 180.0;
-			return new Vector3((float)Math.Sin(yaw), 0f, (float)Math.Cos(yaw));
+			return Quaternion.Euler(0f, transform.eulerAngles.y, 0f) * Vector3.forward;
 		}
 
 		void FixedUpdate()
@@ -130,10 +129,9 @@ namespace BRIDAVEX
 		{
 			if (target == null)
 				return;
-			double yaw = target.eulerAngles.y * Math.PI / 180.0;
-			Vector3 back = new Vector3(-(float)Math.Sin(yaw), 0f, -(float)Math.Cos(yaw));
-			transform.position = target.position + back * distance + Vector3.up * height;
-			transform.rotation = Quaternion.Euler(0f, target.eulerAngles.y, 0f);
+			Quaternion heading = Quaternion.Euler(0f, target.eulerAngles.y, 0f);
+			transform.position = target.position - heading * Vector3.forward * distance + Vector3.up * height;
+			transform.rotation = heading;
 		}
 	}
 
