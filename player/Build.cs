@@ -15,6 +15,14 @@ static class Build
 		return go;
 	}
 
+	/// <summary>The ten neon colours that the menu's and the race's lights cycle through.</summary>
+	public static Color[] NeonColors()
+	{
+		return new Color[] {
+			Color.white, new Color(1f, 0.95f, 0.6f), Color.red, Color.green, Color.blue,
+			new Color(0f, 1f, 1f), new Color(1f, 0f, 1f), new Color(1f, 0.5f, 0f), new Color(0.5f, 0f, 1f), new Color(1f, 0.4f, 0.7f) };
+	}
+
 	public static GameObject At(GameObject go, float x, float y, float z)
 	{
 		go.transform.localPosition = new Vector3(x, y, z);

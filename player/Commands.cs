@@ -96,10 +96,8 @@ public static class Commands
 	// The parameter type of a one-parameter method of that name on one of the object's behaviours.
 	static Type ParameterType(GameObject target, string method)
 	{
-		foreach (MonoBehaviour b in target.GetComponentsInChildren<MonoBehaviour>(true))
+		foreach (MonoBehaviour b in target.GetComponents<MonoBehaviour>())
 		{
-			if (b.gameObject != target)
-				continue;
 			for (Type t = b.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (m.Name == method && m.GetParameters().Length == 1)

@@ -53,9 +53,7 @@ public static class LevelScene
 		Timer_Script timer = raceManager.AddComponent<Timer_Script>();
 		Timer_Script1 timer1 = raceManager.AddComponent<Timer_Script1>();
 		Store_car_assets assets = raceManager.AddComponent<Store_car_assets>();
-		assets.Allneonlightcolors = new Color[] {
-			Color.white, new Color(1f, 0.95f, 0.6f), Color.red, Color.green, Color.blue,
-			new Color(0f, 1f, 1f), new Color(1f, 0f, 1f), new Color(1f, 0.5f, 0f), new Color(0.5f, 0f, 1f), new Color(1f, 0.4f, 0.7f) };
+		assets.Allneonlightcolors = Build.NeonColors();
 
 		GameObject firstCheckpoint = BuildCheckpoints();
 		GameObject checker = Build.Obj("driftchecker");
@@ -202,7 +200,7 @@ public static class LevelScene
 			gm.All_car_checkpoints[c] = gm.All_cars[c].transform.Find("CameraPoint").gameObject;
 		}
 
-		BuildTrack(lapNodes, raceComplete);
+		BuildTrack(lapNodes, raceComplete, dc.dmaker);
 
 		Build.Obj("ads").AddComponent<GoogleMobileAdsDemoScript>();
 		Build.Obj("InApp").AddComponent<billingproductexample>();
@@ -305,14 +303,14 @@ public static class LevelScene
 	/// the edge flags (y 0 to 0.6) also the edge colliders, the ground patch (below y 0) only the
 	/// ground sensor.
 	/// </summary>
-	static void BuildTrack(GameObject lapNodes, GameObject raceComplete)
+	static void BuildTrack(GameObject lapNodes, GameObject raceComplete, DriftMaker[] levels)
 	{
 		GameObject track = Build.Obj("Track");
 
 		// Lap nodes every LapLength metres, enough for the level with the most laps to drive; the one
 		// reached when CurrentLap equals the total finishes the race.
 		int nodes = 1;
-		foreach (DriftMaker m in Levels.Makers())
+		foreach (DriftMaker m in levels)
 			nodes = Mathf.Max(nodes, m.Totallap - m.currentlap + 1);
 		GameObject finish = Build.Obj("FinishLine", track);
 		finish.AddComponent<Animator>().enabled = false;

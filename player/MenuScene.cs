@@ -76,9 +76,7 @@ public static class MenuScene
 		Build.Obj("ads").AddComponent<GoogleMobileAdsDemoScript>();
 		Build.Obj("InApp").AddComponent<billingproductexample>();
 
-		cm.All_neoncolors = new Color[] {
-			Color.white, new Color(1f, 0.95f, 0.6f), Color.red, Color.green, Color.blue,
-			new Color(0f, 1f, 1f), new Color(1f, 0f, 1f), new Color(1f, 0.5f, 0f), new Color(0.5f, 0f, 1f), new Color(1f, 0.4f, 0.7f) };
+		cm.All_neoncolors = Build.NeonColors();
 		cm.Costs_ForAll = new int[] { 0, 1000, 1500, 2000, 2500, 3000, 3500, 4000, 4500, 5000 };
 		cm.All_Car_prices = (int[])CarPrices.Clone();
 

@@ -86,22 +86,28 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
-			Collect(list, includeInactive);
+			foreach (Component c in components)
+				if (!c.destroyed && c is T) list.Add((T)(object)c);
 			return list.ToArray();
 		}
 
-		void Collect<T>(List<T> list, bool includeInactive)
+		// Active objects only.
+		public T[] GetComponentsInChildren<T>()
 		{
-			if (!includeInactive && !activeInHierarchy) return;
-			foreach (Component c in components)
-				if (!c.destroyed && c is T) list.Add((T)(object)c);
+			List<T> list = new List<T>();
+			Collect(list);
+			return list.ToArray();
+		}
+
+		void Collect<T>(List<T> list)
+		{
+			if (!activeInHierarchy) return;
+			list.AddRange(GetComponents<T>());
 			foreach (Transform child in transformRef.children)
-				child.gameObjectRef.Collect(list, includeInactive);
+				child.gameObjectRef.Collect(list);
 		}
 
 		public T AddComponent<T>() where T : Component
