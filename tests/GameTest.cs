@@ -21,8 +21,7 @@ public abstract class GameTest : IDisposable
 	/// <summary>Saves the given ints, then loads the first scene as the player does.</summary>
 	protected void Start(params (string key, int value)[] prefs)
 	{
-		foreach ((string key, int value) p in prefs)
-			PlayerPrefs.SetInt(p.key, p.value);
+		Save(prefs);
 		Scenes.Begin();
 		EngineHost.Frame();
 	}
@@ -43,6 +42,12 @@ public abstract class GameTest : IDisposable
 		return output.ToString();
 	}
 
+	protected static void Save((string key, int value)[] prefs)
+	{
+		foreach ((string key, int value) p in prefs)
+			PlayerPrefs.SetInt(p.key, p.value);
+	}
+
 	protected static int Pref(string key)
 	{
 		return PlayerPrefs.GetInt(key);
@@ -51,6 +56,11 @@ public abstract class GameTest : IDisposable
 	protected static GameObject Find(string name)
 	{
 		return EngineHost.FindAny(name);
+	}
+
+	protected static bool Active(string name)
+	{
+		return Find(name).activeInHierarchy;
 	}
 
 	public void Dispose()

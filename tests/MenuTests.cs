@@ -6,8 +6,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-	static bool Active(string name) { return Find(name).activeInHierarchy; }
-
 	static string Text(string name) { return Find(name).GetComponent<UILabel>().text; }
 
 	static ControllerMenu Menu() { return Find("Main").GetComponent<ControllerMenu>(); }
@@ -23,8 +21,7 @@ public class MenuTests : GameTest
 	/// <summary>Launches the menu again, as the next start of the game would, with these prefs.</summary>
 	static void Relaunch(params (string key, int value)[] prefs)
 	{
-		foreach ((string key, int value) p in prefs)
-			PlayerPrefs.SetInt(p.key, p.value);
+		Save(prefs);
 		EngineHost.LoadScene(MenuScene.Name);
 		EngineHost.Frame();
 	}

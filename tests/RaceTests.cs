@@ -32,7 +32,6 @@ public class RaceTests : GameTest
 
 	static string Text(string name) { return Find(name).GetComponent<Text>().text; }
 	static string Label(string name) { return Find(name).GetComponent<UILabel>().text; }
-	static bool Active(string name) { return Find(name).activeInHierarchy; }
 	static GameObject Car { get { return Find("PlayerCar"); } }
 	static Timer_Script Timer { get { return Find("RaceManager").GetComponent<Timer_Script>(); } }
 
