@@ -50,8 +50,6 @@ namespace Funly.SkyStudio
 		void Awake()
 		{
 			instance = this;
-			if (skyProfile == null)
-				skyProfile = new SkyProfile();
 		}
 
 		public void UpdateSkyForCurrentTime()
