@@ -343,9 +343,9 @@ public static class MenuScene
 			Item("Suit" + i, cm.jercybox, i);
 		}
 
-		cm.Driver_custom_watcha_video_helmet = LabelledButton("HelmetVideoBtn", screen, "", false);
-		cm.Driver_custom_watcha_video_gloves = LabelledButton("GloveVideoBtn", screen, "", false);
-		cm.Driver_custom_watcha_video_Jercy = LabelledButton("SuitVideoBtn", screen, "", false);
+		cm.Driver_custom_watcha_video_helmet = LabelledButton("HelmetVideoBtn", cm.helmetbox, "", false);
+		cm.Driver_custom_watcha_video_gloves = LabelledButton("GloveVideoBtn", cm.glousebox, "", false);
+		cm.Driver_custom_watcha_video_Jercy = LabelledButton("SuitVideoBtn", cm.jercybox, "", false);
 		cm.purchasebtndrivercustom = LabelledButton("DriverPurchaseBtn", screen, "5000", false);
 		Button("DriverBack", screen);
 	}

@@ -479,7 +479,7 @@ public class ControllerMenu : MonoBehaviour {
 			purchasebtn.SetActive (false);
 			Neon_watch_video.SetActive (false);
 			Headlight_watchvideo.SetActive (false);
-			Headlight_watchvideo.SetActive (false);
+			Wheel_Watchvideo.SetActive (false);
 		}
 
 
@@ -974,6 +974,7 @@ public class ControllerMenu : MonoBehaviour {
 				All_Cars [presentcarid].GetComponent<MyStuff> ().HeadLights[l].GetComponent<LensFlare> ().color = All_neoncolors[ PlayerPrefs.GetInt ("Car" + presentcarid + "lightStored" )];
 
 			}
+			All_Cars [presentcarid].GetComponent<MyStuff> ().Main_HeadLight.SetActive (true);
 			All_Cars [presentcarid].GetComponent<MyStuff> ().Main_HeadLight.GetComponent<Projector> ().material.color = All_neoncolors [PlayerPrefs.GetInt ("Car" + presentcarid + "lightStored" )];
 		
 		
@@ -986,6 +987,7 @@ public class ControllerMenu : MonoBehaviour {
 				All_Cars [presentcarid].GetComponent<MyStuff> ().HeadLights[l].GetComponent<LensFlare> ().color = All_neoncolors [PlayerPrefs.GetInt ("Car" + presentcarid + "lightStored" )];
 
 			}
+			All_Cars [presentcarid].GetComponent<MyStuff> ().Main_HeadLight.SetActive (true);
 			All_Cars [presentcarid].GetComponent<MyStuff> ().Main_HeadLight.GetComponent<Projector> ().material.color = All_neoncolors [PlayerPrefs.GetInt ("Car" + presentcarid + "lightStored" )];
 		
 		

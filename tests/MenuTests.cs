@@ -115,7 +115,9 @@ public class MenuTests : GameTest
 		Assert.Equal(3, Pref("Car0NeonStored"));
 		Assert.True(UnlockSound().isPlaying);
 
-		Run("call Main back_from_carmodify", "call Main car_tireSelect", "call Main Tiremain Rim2",
+		Run("call Main back_from_carmodify");
+		Assert.True(Active("Main_HeadLight"));
+		Run("call Main car_tireSelect", "call Main Tiremain Rim2",
 			"call Main Purchase_Withcoins", "wait 0.1");
 		Assert.Equal(6, Pref("Car0Wheel2"));
 		Assert.Equal(2, Pref("Car0wheelStored"));
@@ -140,7 +142,8 @@ public class MenuTests : GameTest
 		Assert.True(neon.enabled);
 		Run("call Main back_from_carmodify", "call Main car_tireSelect", "call Main Tiremain Rim3", "wait 0.1");
 		AssertWheelPreset(3);
-		Run("call Main back_from_carmodify");
+		Run("call Main back_from_carmodify", "wait 0.1");
+		Assert.False(Active("WheelVideoBtn"));
 		Assert.False(neon.enabled);
 		AssertWheelPreset(2);
 		Assert.Equal(3, Pref("Car0NeonStored"));
@@ -166,7 +169,8 @@ public class MenuTests : GameTest
 
 		Run("call Main Helmet_Selection Helmet3", "wait 0.1");
 		Assert.Same(cm.Helmets_[3], cm.Mathelmets.mainTexture);
-		Run("call Main backFrom_Drivercustom");
+		Run("call Main backFrom_Drivercustom", "wait 0.1");
+		Assert.False(Active("HelmetVideoBtn"));
 		Assert.Same(cm.Helmets_[2], cm.Mathelmets.mainTexture);
 		Assert.True(Active("CustomIcons"));
 
