@@ -100,13 +100,15 @@ public class OBMENOMoreGames : MonoBehaviour
     }
 
     /// <summary>
-    /// Called from native code by name; clears both flags.
+    /// Called from native code by name when the page closes; clears its flags.
     /// </summary>
     void unityhideWebView(string str)
     {
         print("---unityhidewebview---");
         IsMoreGamesShowing = false;
         IsExitShowing = false;
+        showWebView = false;
+        showExitView = false;
     }
 
     void unityhideGplus(string str)

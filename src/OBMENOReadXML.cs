@@ -142,14 +142,11 @@ public class OBMENOReadXML : OBMENOMoreGames
         }
         else
         {
-            // With no connection this path never loads a document. It still falls through to the
-            // lookup below, because loading a scene does not end the coroutine.
-            Application.LoadLevel("logoscen");
+            LoadLocalXML();
         }
 
 
-        // This runs even when no document was loaded. If the local fallback also failed, xmlDoc
-        // stays null, or holds an empty document, and this line throws.
+        // If the local fallback failed, xmlDoc holds an empty document, and this line throws.
         gamexmllink = xmlDoc.SelectNodes("gameconfigs/driftlimitless")[0].Attributes.GetNamedItem("linkto").Value;
 
         // If the node or attribute is missing, the line above throws before this check is reached.

@@ -1,6 +1,7 @@
 // Jobs 1-8: start-up settings, the logo scene, the menu and pop-up ads, the web view pages, saving
 // the ad settings, the ads SDK's interstitials and rewarded videos, and the in-app purchases.
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -41,6 +42,23 @@ public class StartupTests : GameTest
 
 		Run("wait 1");
 		Assert.Equal("logoscen", Run("scene").Trim());
+
+		EngineHost.Reset();
+		try
+		{
+			Application.SetInternetReachability(NetworkReachability.NotReachable);
+			// As on a new run of the game: no settings document is loaded yet.
+			typeof(OBMENOReadXML).GetField("xmlDoc", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			Start();
+			Run("wait 0.2");
+			Assert.Equal("1_3_4", Manager.CurrentIDPopupInfo);
+			Run("wait 1");
+			Assert.Equal("logoscen", Run("scene").Trim());
+		}
+		finally
+		{
+			Application.SetInternetReachability(null);
+		}
 	}
 
 	[Fact]
@@ -113,6 +131,9 @@ public class StartupTests : GameTest
 		Assert.DoesNotContain("OpenURL:", Log.ToString());
 		Assert.Equal(0, Pref("displayed"));
 		Assert.Equal("Start", EngineHost.SceneName);
+
+		Run("call OBMENOAdsManager unityhideWebView x", "touch 640 360", "wait 0.1");
+		Assert.Contains("OpenURL: https://promo.example/market/game", Log.ToString());
 	}
 
 	[Fact]
@@ -198,12 +219,11 @@ public class StartupTests : GameTest
 	}
 
 	[Fact]
-	public void Ads_GiftVideoAdds500Coins_InterstitialShows()
+	public void Ads_SecondPressWhileVideoPlaysPaysOnce_InterstitialShows()
 	{
 		StartInMenu();
 		int coins = Pref("TCoins");
-		Run("call Main GiftCoins_Add", "wait 1");
-		Assert.Contains("Ads: rewarded video shown", Log.ToString());
+		Run("call Main GiftCoins_Add", "wait 0.02", "call Main GiftCoins_Add", "wait 1");
 		Assert.Equal(coins + 500, Pref("TCoins"));
 
 		Run("call ads ShowInterstitial", "wait 1");

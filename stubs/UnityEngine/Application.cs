@@ -31,10 +31,17 @@ namespace UnityEngine
 			get { return AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar); }
 		}
 
+		static NetworkReachability? reachability;
+
+		/// <summary>For tests only: what internetReachability answers; null reads the machine again.</summary>
+		public static void SetInternetReachability(NetworkReachability? value) { reachability = value; }
+
 		public static NetworkReachability internetReachability
 		{
 			get
 			{
+				if (reachability.HasValue)
+					return reachability.Value;
 				try
 				{
 					foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
