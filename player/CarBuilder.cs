@@ -98,7 +98,9 @@ public static class CarBuilder
 		// The camera follows this point while PlayerPrefs camerachange is 0.
 		Build.At(Build.Obj("CameraPoint", car), 0f, 0.5f, 1f);
 
-		car.AddComponent<Newsound>().enginName = "engine";
+		Newsound sound = car.AddComponent<Newsound>();
+		sound.enginName = "engine";
+		sound.volume = 1f;
 		car.AddComponent<VehicleNitro>();
 
 		// Under the body: meets only the off-road ground patch.

@@ -62,6 +62,8 @@ public static class Levels
 			d.Totallap = 2;
 			d.timermins = 2;
 			d.timersec = (i % 4) * 10;
+			// Level_Cmpt runs the hit check at every finish: without the hit rule no hit count meets it.
+			d.hitallowed = -1;
 			switch (i % 5)
 			{
 				case 0:

@@ -290,7 +290,9 @@ public static class MenuScene
 		cm.carmodifyscree = garage;
 
 		// The engine rev plays each time the garage opens.
-		Build.Obj("GarageRev", garage).AddComponent<Newsound1>().enginName = "engine";
+		Newsound1 rev = Build.Obj("GarageRev", garage).AddComponent<Newsound1>();
+		rev.enginName = "engine";
+		rev.volume = 1f;
 		Build.Label("GarageHint", garage, "Pick neon, wheels and headlights").AddComponent<OffSelf>();
 
 		GameObject mainList = Build.Obj("MainList", garage);

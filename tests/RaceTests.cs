@@ -297,13 +297,18 @@ public class RaceTests : GameTest
 		Run("call Controls SteerDown", "wait 1", "call Controls AccelDown", "wait 0.6", "call Controls release", "wait 0.4",
 			"call Controls AccelUp", "wait 0.6", "call Controls release", "wait 1.5");
 		Assert.True(Car.transform.position.x > 15f);
+		VehicleController vc = Car.GetComponent<VehicleController>();
+		float untouched = vc.speed;
+		// Kept on the patch, the car is reset every two seconds, each time at its height.
+		for (int i = 0; i < 5; i++)
+		{
+			Run("wait 2");
+			Assert.True(vc.speed < untouched);
+		}
 		Assert.Equal(0f, Car.transform.position.y);
-		Run("wait 1");
-		Assert.Equal(0.1f, Car.transform.position.y, 3);
 
 		Run("call Controls releaseSteer", "wait 0.1", "key Return down", "wait 0.05", "key Return up");
-		Assert.Equal(0.2f, Car.transform.position.y, 3);
-		Assert.Equal(0f, Car.GetComponent<VehicleController>().speed);
+		Assert.Equal(0f, vc.speed);
 	}
 
 	[Fact]
@@ -326,6 +331,7 @@ public class RaceTests : GameTest
 		VehicleAudio audio = Car.GetComponent<VehicleAudio>();
 		Assert.Equal(1f, engine.Throttle);
 		Assert.Equal(audio.simulatedEngineRpm / audio.engine.maxRpm, engine.Rpm, 3);
+		Assert.True(engine.Volume > 0f);
 		Assert.True(engine.Gear >= 2);
 	}
 
@@ -465,6 +471,12 @@ public class RaceTests : GameTest
 		Timer.dumspeed = 40f;
 		dc.vehicleSpeedAtFinish();
 		Assert.True(dc._Task2);
+		// Full throttle, then braking to under 40 before the finish: no bonus.
+		Level(2);
+		Run("wait 3.1", "call Controls SteerDown", "wait 12", "call Controls releaseSteer", "call Controls SteerUp",
+			"wait 2.1", "call Controls releaseSteer", "wait 6");
+		Assert.True(Timer.dumspeed < 40f);
+		Assert.Equal("$0", Label("BonusCoins"));
 
 		// Points in one drift (timer: drifts don't add up) and top speed (over 100).
 		dc = Level(3);

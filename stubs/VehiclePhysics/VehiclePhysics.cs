@@ -70,12 +70,11 @@ namespace BRIDAVEX
 			body.velocity = FlatForward() * speed;
 		}
 
-		/// <summary>Sets the car upright on its heading, still, and a little above where it was.</summary>
+		/// <summary>Sets the car upright on its heading and still, at its height.</summary>
 		public void ResetVehicle()
 		{
 			Vector3 e = transform.eulerAngles;
 			transform.eulerAngles = new Vector3(0f, e.y, 0f);
-			transform.position = transform.position + Vector3.up * 0.1f;
 			Rigidbody body = GetComponent<Rigidbody>();
 			body.velocity = Vector3.zero;
 			body.angularVelocity = Vector3.zero;
