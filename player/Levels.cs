@@ -39,7 +39,7 @@ public static class Levels
 					break;
 				default:
 					t.Task1_text[i] = "Drift " + d.ContinousmaxDrift * 5 + " points";
-					t.Task2_text[i] = "Do an edge drift";
+					t.Task2_text[i] = "Edge drift " + d.continousmaxEdgeDrift + " points in one drift";
 					break;
 			}
 		}
@@ -49,7 +49,7 @@ public static class Levels
 	/// New level entries for driftchecker.dmaker (its Awake multiplies the drift targets by 5).
 	/// Levels 0 to 4 each set a different rule, the rest repeat them with targets a little higher:
 	/// 0 drift points + time left, 1 edge drift + hits allowed, 2 drift seconds + speed at the
-	/// finish, 3 drift points in one drift + top speed, 4 drift points + an edge drift.
+	/// finish, 3 drift points in one drift + top speed, 4 drift points + edge points in one edge drift.
 	/// </summary>
 	public static DriftMaker[] Makers()
 	{
@@ -98,12 +98,12 @@ public static class Levels
 					d.continousDriftcheck = true;
 					d.ContinousmaxDrift = 30 + 2 * step;
 					d.continoustempmaxDrift = d.ContinousmaxDrift;
-					// With the edge timer an edge drift only completes the bonus, once the banked
-					// edge drift (which it never adds to) reaches the target, so the target is 0.
+					// With the edge timer an edge drift only completes the bonus, when one edge
+					// drift reaches the target.
 					d.continousEdgeDriftcheck = true;
 					d.continousedgetimer = true;
-					d.continousmaxEdgeDrift = 0;
-					d.continoustempmaxEdgeDrift = 10;
+					d.continousmaxEdgeDrift = 10 + step;
+					d.continoustempmaxEdgeDrift = d.continousmaxEdgeDrift;
 					break;
 			}
 			all[i] = d;

@@ -145,9 +145,9 @@ public class ControllerMenu : MonoBehaviour {
 			// here grants the defaults without playing the unlock sound.
 			PlayerPrefs.SetInt ("Car0", 1);
 
-			PlayerPrefs.SetInt ("Helmet" + 0, 5);
-			PlayerPrefs.SetInt ("Glouse" + 0, 5);
-			PlayerPrefs.SetInt ("Jercy" + 0, 5);
+			PlayerPrefs.SetInt ("Helmet" + 0, 6);
+			PlayerPrefs.SetInt ("Glouse" + 0, 6);
+			PlayerPrefs.SetInt ("Jercy" + 0, 6);
 
 			for (int x = 0; x < All_Cars.Length; x++) {
 
@@ -953,7 +953,7 @@ public class ControllerMenu : MonoBehaviour {
 		// colour.
 		if (PlayerPrefs.GetInt ("Car" + presentcarid  + "lightStored" ) == 0) {
 
-
+			All_Cars [presentcarid].gameObject.GetComponent<MyStuff>().cancel_inv ();
 
 		
 		

@@ -301,14 +301,15 @@ public class EdgeOnCarManager : MonoBehaviour
         }
         else if (!isOnEdge)
         {
-            // The fade-out ends once alpha reaches 0.1 or less; then the line animation flag and
-            // the instant score reset.
+            // The fade-out ends once alpha reaches 0.1 or less; then the line is hidden and the
+            // line animation flag and the instant score reset.
             if (dynColor_1.a > 0.1f)
             {
                 FadeLineRendererColor(false);
             }
             else
             {
+                lineRenderer.enabled = false;
                 lineAnimationActive = false;
                 edgeDriftInstantScore = 0;
             }
@@ -390,8 +391,8 @@ public class EdgeOnCarManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Only the start colour is faded, and Lerp approaches its target without always reaching it,
-    /// so alpha can stay just under 1.
+    /// Both ends of the line fade together, and Lerp approaches its target without always reaching
+    /// it, so alpha can stay just under 1.
     /// </summary>
     void FadeLineRendererColor(bool isIncreasing)
     {
@@ -401,6 +402,7 @@ public class EdgeOnCarManager : MonoBehaviour
             dynColor_1 = Color.Lerp(dynColor_1, new Color(orgColor_1.r, orgColor_1.g, orgColor_1.b, 0), Time.deltaTime * 5);
 
         lineRenderer.startColor = dynColor_1;
+        lineRenderer.endColor = dynColor_1;
     }
 
     public Vector3 SetTextPos(Vector3 linePosition, Vector3 hitposition)

@@ -33,6 +33,9 @@ public class ExhaustFire : MonoBehaviour {
 
 	public void DoFlameAnimation () 
 	{
+		// A new burst replaces one still running, so it gets its full 0.3 s.
+		StopAllCoroutines();
+		flameTime = 0;
 		StartCoroutine(DoFlameAnimationAnim());
 	}
 	

@@ -71,9 +71,9 @@ GameObject car;
 	void LoadEngine(string enginName)
 	{
 
-		// The asset path depends on the output sample rate, for example engines\48000\name, so
+		// The asset path depends on the output sample rate, for example engines/48000/name, so
 		// each rate needs its own engine asset under Resources.
-		string filePath = AudioSettings.outputSampleRate.ToString() + "\\";
+		string filePath = AudioSettings.outputSampleRate.ToString() + "/";
 		
 		// Removes any previous engine object first so that a reload doesn't leave two engines
 		// playing.
@@ -95,7 +95,7 @@ GameObject car;
 		}  
 		
 		
-		string path = "engines\\" + filePath +enginName ;
+		string path = "engines/" + filePath +enginName ;
 		Debug.Log("Load Engine: " + path);
 
 

@@ -46,6 +46,8 @@ GameObject car;
     }
     void OnDisable()
     {
+        // A stop scheduled by the last OnEnable must not cut the next rev short.
+        CancelInvoke();
         if (car != null)
         {
             // Disabling mid-rev removes the engine object at once.
@@ -112,8 +114,8 @@ GameObject car;
 	void LoadEngine(string enginName)
 	{
 
-		// Same path rule: engines\<sample rate>\<name>.
-		string filePath = AudioSettings.outputSampleRate.ToString() + "\\";
+		// Same path rule: engines/<sample rate>/<name>.
+		string filePath = AudioSettings.outputSampleRate.ToString() + "/";
 		
 		DestroyEngine();
 		
@@ -141,7 +143,7 @@ GameObject car;
 		}  
 		
 		
-		string path = "engines\\" + filePath +enginName ;
+		string path = "engines/" + filePath +enginName ;
 		Debug.Log("Load Engine: " + path);
 
 

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.XPath;
+using System.Globalization;
 using UnityEngine;
 using BribeviaMonetizationSDK;
 
@@ -81,7 +82,8 @@ public class OBMENOReadXML : OBMENOMoreGames
                 // With no resolver, external entities and DTD references in the downloaded text
                 // are not fetched.
                 xmlDoc.XmlResolver = null;
-                xmlDoc.LoadXml(www1.text);  // this is the content read from the file. 
+                try { xmlDoc.LoadXml(www1.text); }  // this is the content read from the file. 
+                catch (XmlException) { LoadLocalXML(); }  // a page that is not XML: the bundled copy
             }
             else
             {
@@ -91,7 +93,8 @@ public class OBMENOReadXML : OBMENOMoreGames
                 {
                     xmlDoc = new XmlDocument();
                     xmlDoc.XmlResolver = null;
-                    xmlDoc.LoadXml(www.text);  // this is the content read from the file. 
+                    try { xmlDoc.LoadXml(www.text); }  // this is the content read from the file. 
+                    catch (XmlException) { LoadLocalXML(); }  // a page that is not XML: the bundled copy
                 }
                 else
                 {
@@ -121,7 +124,8 @@ public class OBMENOReadXML : OBMENOMoreGames
                 Debug.Log("null");
                 xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
-                xmlDoc.LoadXml(www1.text);  // this is the content read from the file. 
+                try { xmlDoc.LoadXml(www1.text); }  // this is the content read from the file. 
+                catch (XmlException) { LoadLocalXML(); }  // a page that is not XML: the bundled copy
             }
             else
             {
@@ -131,7 +135,8 @@ public class OBMENOReadXML : OBMENOMoreGames
                 {
                     xmlDoc = new XmlDocument();
                     xmlDoc.XmlResolver = null;
-                    xmlDoc.LoadXml(www.text);  // this is the content read from the file. 
+                    try { xmlDoc.LoadXml(www.text); }  // this is the content read from the file. 
+                    catch (XmlException) { LoadLocalXML(); }  // a page that is not XML: the bundled copy
                 }
                 else
                 {
@@ -225,12 +230,12 @@ public class OBMENOReadXML : OBMENOMoreGames
             ExitPageURL = xmlDoc.SelectNodes("gameconfigs/mg2")[0].Attributes.GetNamedItem("exitlinkto").Value;
         }
 
-        // AdDelay is optional. When it is present, float.Parse uses the current culture, so "1.5"
-        // can fail on devices that use a comma as the decimal separator.
+        // AdDelay is optional. When it is present, it is read with a dot as the decimal separator,
+        // whatever the device's locale.
         if (xmlDoc.SelectNodes("gameconfigs/AdDelay").Count > 0)
         {
             AdIDs.AdDelayTime = float.Parse(xmlDoc.SelectNodes("gameconfigs/AdDelay")[0].Attributes
-                .GetNamedItem("seconds").Value);
+                .GetNamedItem("seconds").Value, CultureInfo.InvariantCulture);
         }
         ReadPopupData();
         // The promotion is attempted only when online. Otherwise, or if its image fails to load,
@@ -622,10 +627,10 @@ public class OBMENOReadXML : OBMENOMoreGames
         {
             BribeviaDebug.LogError("Bribevia XML reading error please check resources xml file name with the name you have given " + ex.Message);
         }
-        catch (System.Exception)
+        catch (System.Exception e)
         {
             
-           Debug.Log("Exception ");
+           Debug.LogError("Exception " + e.Message);
         }
     }
 
@@ -681,14 +686,13 @@ public class OBMENOReadXML : OBMENOMoreGames
 
         foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/LevelLoadTime"))
         {
-            // ToString uses the current culture, which must match the float.Parse in GetAdDetails
-            // for the value to read back.
-            node.InnerText = AdIDs.NextLevelLoadTime.ToString();
+            // Written with a dot, as the float.Parse in GetAdDetails reads it back.
+            node.InnerText = AdIDs.NextLevelLoadTime.ToString(CultureInfo.InvariantCulture);
         }
 
         foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/AdDelayTime"))
         {
-            node.InnerText = AdIDs.AdDelayTime.ToString();
+            node.InnerText = AdIDs.AdDelayTime.ToString(CultureInfo.InvariantCulture);
         }
 
 
@@ -762,7 +766,7 @@ public class OBMENOReadXML : OBMENOMoreGames
         AdIDs.IsPortraitGame = bool.Parse(xmlDoc1.SelectNodes("adsetup/IsPortraitGame")[0].InnerText);
 
         AdIDs.NextLevel = xmlDoc1.SelectNodes("adsetup/NextLevel")[0].InnerText;
-        AdIDs.NextLevelLoadTime = float.Parse(xmlDoc1.SelectNodes("adsetup/LevelLoadTime")[0].InnerText);
+        AdIDs.NextLevelLoadTime = float.Parse(xmlDoc1.SelectNodes("adsetup/LevelLoadTime")[0].InnerText, CultureInfo.InvariantCulture);
 
         AdIDs.ClientID = xmlDoc1.SelectNodes("adsetup/ClientID")[0].InnerText;
         AdIDs.LeaderBoardID = xmlDoc1.SelectNodes("adsetup/LeaderBoardID")[0].InnerText;

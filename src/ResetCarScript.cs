@@ -16,9 +16,9 @@ public class ResetCarScript : MonoBehaviour {
     {
         Debug.Log(transform.root.name);
         Debug.Log("Car Reset");
-        i = i + Time.deltaTime;
-        // The timer restarts every two seconds whatever was touched, so only a ground contact at
-        // that moment triggers a reset.
+        if (col.tag == "ground")
+            i = i + Time.deltaTime;
+        // Only ground contact advances the timer; it restarts every two seconds.
         if(i > 2)
         {
             i = 0;

@@ -61,7 +61,7 @@ public class Timer_Script : MonoBehaviour {
 			}
 			else
 			{
-				Milli_ = 59;
+				Milli_ = Mathf.RoundToInt(1 / Time.fixedDeltaTime) - 1;
 				
 				if(Sec_ > 0)
 				{

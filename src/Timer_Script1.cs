@@ -46,9 +46,9 @@ public class Timer_Script1 : MonoBehaviour {
 		
 		if(!TimerOn)
 		{
-			// Counts one unit per physics step, so 60 units make one second only with the default
-			// 60 steps per second.
-			if(Milli_ < 59)
+			// Counts one unit per physics step, so a second is as many units as there are steps
+			// per second (50 at the default 0.02 s step).
+			if(Milli_ < Mathf.RoundToInt(1 / Time.fixedDeltaTime) - 1)
 			{
 				
 				Milli_++;

@@ -530,7 +530,7 @@ public class driftchecker : MonoBehaviour {
 			if(continousEdgeDriftcheck)
 			{	
 				// Without the edge timer, edge drift completes the main goal; with it, only the
-				// bonus goal can complete and nothing is banked.
+				// bonus goal can complete, by one edge drift that reaches the target on its own.
 				if(!continousedgetimer)
 				{
 					continousEdgeDrift = continousEdgeDrift + continoustempEdgeDrift;
@@ -553,8 +553,9 @@ public class driftchecker : MonoBehaviour {
 				}
 				else
 				{
-					if(continousEdgeDrift >= continousmaxEdgeDrift)
+					if(continousEdgeDrift + continoustempEdgeDrift >= continousmaxEdgeDrift)
 					{
+						continousEdgeDrift = continoustempEdgeDrift;
 						continoustempEdgeDrift = 0;
 						Debug.Log(" Edge task 2 completed");
 						_Task2 = true;

@@ -23,8 +23,9 @@ public class flarescript : MonoBehaviour
         float dotp = Vector3.Dot(v, Camera.main.transform.forward);
 
         Vector3 coord = Camera.main.WorldToViewportPoint(gameObject.transform.position);
-        // The flare is hidden once it is more than 0.2 of the viewport beyond any screen edge.
-        if (coord.x > coord1 || coord.x < coord2 || coord.y < coord2 || coord.y > coord1)
+        // The flare is hidden behind the camera, or once it is more than 0.2 of the viewport
+        // beyond any screen edge.
+        if (dotp <= 0 || coord.x > coord1 || coord.x < coord2 || coord.y < coord2 || coord.y > coord1)
         {
             gameObject.GetComponent<LensFlare>().brightness = 0;
         }

@@ -7,7 +7,7 @@ public class noscript : MonoBehaviour
 		// Reading material gives this renderer its own copy, so objects sharing the asset keep
 		// their color.
 		Renderer component = GetComponent<Renderer>();
-		component.material.shader = Shader.Find("_Color");
+		component.material.shader = Shader.Find("Standard");
 		component.material.SetColor("_Color", Color.green);
 	}
 }

@@ -46,7 +46,7 @@ public class RaceTests : GameTest
 		Assert.Equal(new[] { false, true, false }, gm.All_cars.Select(c => c.activeSelf).ToArray());
 		Assert.Same(gm.All_cars[1].transform.Find("CameraPoint"), Find("Main Camera").GetComponent<VehicleCameraController>().target);
 		Assert.Equal("2", Text("Minutes"));
-		Assert.Equal("8", Text("Seconds"));
+		Assert.Equal("7", Text("Seconds"));
 		Assert.Equal("1/2", Text("Laps"));
 		Assert.Equal("Edge drift 10 points", Text("MissionText"));
 		Assert.Equal("Hit no more than 2 times", Label("BonusText"));
@@ -115,6 +115,11 @@ public class RaceTests : GameTest
 		Assert.True(int.Parse(Find("EdgeLeftText3d").GetComponent<TextMesh>().text) > 0);
 		Run("wait 2.5");
 		Assert.Equal("48", Text("TotalEdge"));
+		// Off the edge at speed, the guide line fades out and is hidden.
+		LineRenderer line = Car.GetComponent<LineRenderer>();
+		Assert.True(Car.GetComponent<VehicleController>().speed > 8f);
+		Assert.False(line.enabled);
+		Assert.True(line.endColor.a <= 0.1f);
 	}
 
 	[Fact]
@@ -231,7 +236,8 @@ public class RaceTests : GameTest
 		Run("call Controls SteerDown", "wait 5");
 		Assert.False(Active("Checkpoint1"));
 		Assert.True(Active("Checkpoint2"));
-		Assert.True(int.Parse(Text("FreeSeconds")) >= 6);
+		// 8.1 s of game time since the scene loaded.
+		Assert.Equal("8", Text("FreeSeconds"));
 		Assert.True(int.Parse(Label("Speed")) > 100);
 		Assert.False(Timer.enabled);
 	}
@@ -324,6 +330,9 @@ public class RaceTests : GameTest
 		Assert.DoesNotContain(EngineHost.AllObjects(), o => o.GetComponent<REVPhysicsSimulator>() != null);
 
 		Run("call Main career_btn", "call Main career_", "wait 3.1");
+		// Resources paths take '/' on every player, from the garage's rev and the race's engine.
+		Assert.Contains("Load Engine: engines/48000/engine", Log.ToString());
+		Assert.DoesNotContain("Load Engine: engines\\", Log.ToString());
 		REVEnginePlayer engine = Car.GetComponent<Newsound>().engineSimulator;
 		Assert.True(engine.Running);
 		Assert.Equal(0f, engine.Throttle);
@@ -493,9 +502,14 @@ public class RaceTests : GameTest
 		dc.checkreachspeed(101f);
 		Assert.True(dc._Task2);
 
-		// Edge timer: any banked edge drift completes the bonus only.
+		// Edge timer (target 10): edge drifts don't add up; one that reaches the target completes the bonus only.
 		dc = Level(4);
-		dc.filltempEdgedrift(3f);
+		dc.filltempEdgedrift(6f);
+		dc.SuccessTempEdgeDrift();
+		dc.filltempEdgedrift(6f);
+		dc.SuccessTempEdgeDrift();
+		Assert.False(dc._Task2);
+		dc.filltempEdgedrift(10f);
 		dc.SuccessTempEdgeDrift();
 		Assert.True(dc._Task2);
 		Assert.False(dc._Task1);

@@ -1,5 +1,7 @@
 // Jobs 1-8: start-up settings, the logo scene, the menu and pop-up ads, the web view pages, saving
 // the ad settings, the ads SDK's interstitials and rewarded videos, and the in-app purchases.
+using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -85,6 +87,44 @@ public class StartupTests : GameTest
 		finally
 		{
 			File.WriteAllText(EditorDetailsPath, saved);
+		}
+	}
+
+	[Fact]
+	public void StartUp_PageNotXmlOrCommaLocale_ReadsTheSettings_ThenLoadsLogo()
+	{
+		string saved = File.ReadAllText(EditorDetailsPath);
+		string page = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N") + ".xml");
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		Application.SetInternetReachability(NetworkReachability.ReachableViaLocalAreaNetwork);
+		try
+		{
+			// A network portal's sign-in page at both addresses: the bundled settings are read.
+			File.WriteAllText(page, "<html><body>Sign in to the network<br></body></html>");
+			File.WriteAllText(EditorDetailsPath, saved.Replace("https://promo.example/CrossPromoNew/sumowrestling.xml", "file://" + page));
+			Start();
+			Run("wait 1");
+			Assert.Equal("1_appodeal_admob_0", Manager.CurrentIDInfo);
+			Assert.Equal("logoscen", Run("scene").Trim());
+
+			// Settings with dotted decimals on a device whose locale writes a comma.
+			EngineHost.Reset();
+			AdIDs.NextLevelLoadTime = 0;
+			CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+			File.WriteAllText(page, File.ReadAllText(Application.dataPath + "/Resources/alnevex.xml")
+				.Replace("https://promo.example/CrossPromoNew/driftgame.xml", "file://" + page).Replace("seconds=\"90\"", "seconds=\"1.5\""));
+			Start();
+			Run("wait 1");
+			Assert.Equal(0.5f, AdIDs.NextLevelLoadTime);
+			Assert.Equal(1.5f, AdIDs.AdDelayTime);
+			Assert.Equal("logoscen", Run("scene").Trim());
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+			Application.SetInternetReachability(null);
+			File.WriteAllText(EditorDetailsPath, saved);
+			File.Delete(page);
 		}
 	}
 
@@ -194,14 +234,18 @@ public class StartupTests : GameTest
 	public void SaveAdDetails_WritesAdIDsToEditorDetails()
 	{
 		string saved = File.ReadAllText(EditorDetailsPath);
+		CultureInfo culture = CultureInfo.CurrentCulture;
 		try
 		{
 			Start();
 			AdIDs.Admob_ID = "unit-7";
 			AdIDs.Xml_ID = 7;
 			AdIDs.GameName = "Drift";
+			// On a device whose locale writes a comma, the decimals are still written with a dot.
+			CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
 			Run("call OBMENOAdsManager SaveAdDetails");
 			string xml = File.ReadAllText(EditorDetailsPath);
+			Assert.Contains("<LevelLoadTime>0.5</LevelLoadTime>", xml);
 			Assert.Contains("<AdmobID>unit-7</AdmobID>", xml);
 			Assert.Contains("<XmlID>7</XmlID>", xml);
 			Assert.Contains("<GameName>Drift</GameName>", xml);
@@ -213,6 +257,7 @@ public class StartupTests : GameTest
 		}
 		finally
 		{
+			CultureInfo.CurrentCulture = culture;
 			File.WriteAllText(EditorDetailsPath, saved);
 			OBMENOReadXML.GetAdDetails();
 		}

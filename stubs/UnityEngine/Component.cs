@@ -62,5 +62,7 @@ namespace UnityEngine
 		{
 			return EngineHost.StartCoroutine(this, routine);
 		}
+
+		public void StopAllCoroutines() { EngineHost.StopCoroutines(this); }
 	}
 }

@@ -428,7 +428,7 @@ namespace UnityEngine
 			return co;
 		}
 
-		static void StopCoroutines(MonoBehaviour mb)
+		internal static void StopCoroutines(MonoBehaviour mb)
 		{
 			foreach (Coroutine co in coroutines)
 				if (ReferenceEquals(co.owner, mb)) co.done = true;

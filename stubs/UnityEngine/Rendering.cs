@@ -31,6 +31,7 @@ namespace UnityEngine
 	{
 		List<Vector3> positions = new List<Vector3> { Vector3.zero, Vector3.zero };
 		public Color startColor = Color.white;
+		public Color endColor = Color.white;
 
 		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
 
