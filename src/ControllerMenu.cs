@@ -244,6 +244,7 @@ public class ControllerMenu : MonoBehaviour {
 
 
 	public void helmet_icon(){
+		present_helmet_val = PlayerPrefs.GetInt ("helmetstore");
 		customicon.SetActive (false);
 		helmetbox.SetActive (true);
 		glousebox.SetActive (false);
@@ -252,6 +253,7 @@ public class ControllerMenu : MonoBehaviour {
 	}
 
 	public void jercyIcon(){
+		present_jercy_val = PlayerPrefs.GetInt ("Jercystore");
 		customicon.SetActive (false);
 		helmetbox.SetActive (false);
 		glousebox.SetActive (false);
@@ -260,6 +262,7 @@ public class ControllerMenu : MonoBehaviour {
 	}
 
 	public void GlouseIcon(){
+		present_glouse_val = PlayerPrefs.GetInt ("Glousestore");
 		customicon.SetActive (false);
 		helmetbox.SetActive (false);
 		glousebox.SetActive (true);
@@ -670,6 +673,7 @@ public class ControllerMenu : MonoBehaviour {
 	}
 
 	public void car_neonSelect(){
+		Selected_Nion_index = PlayerPrefs.GetInt ("Car" + presentcarid + "NeonStored");
 		neaonlist.SetActive (true);
 		tirelist.SetActive (false);
 		Headlightlist.SetActive (false);
@@ -677,6 +681,7 @@ public class ControllerMenu : MonoBehaviour {
 		GameObject.FindGameObjectWithTag ("Button").GetComponent<AudioSource> ().Play ();
 	}
 	public void car_tireSelect(){
+		Selected_Wheel_index = PlayerPrefs.GetInt ("Car" + presentcarid + "wheelStored");
 		neaonlist.SetActive (false);
 		tirelist.SetActive (true);
 		Headlightlist.SetActive (false);
@@ -686,6 +691,7 @@ public class ControllerMenu : MonoBehaviour {
 
 
 	public void headlightselect(){
+		Selected_light_index = PlayerPrefs.GetInt ("Car" + presentcarid + "lightStored");
 		neaonlist.SetActive (false);
 		tirelist.SetActive (false);
 		Headlightlist.SetActive (true);

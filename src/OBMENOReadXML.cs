@@ -82,8 +82,8 @@ public class OBMENOReadXML : OBMENOMoreGames
                 // With no resolver, external entities and DTD references in the downloaded text
                 // are not fetched.
                 xmlDoc.XmlResolver = null;
-                try { xmlDoc.LoadXml(www1.text); }  // this is the content read from the file. 
-                catch (XmlException) { LoadLocalXML(); }  // a page that is not XML: the bundled copy
+                try { xmlDoc.LoadXml(www1.text); if (xmlDoc.SelectSingleNode("gameconfigs") == null) LoadLocalXML(); }  // this is the content read from the file. 
+                catch (XmlException) { LoadLocalXML(); }  // a page that is not the settings: the bundled copy
             }
             else
             {
@@ -93,8 +93,8 @@ public class OBMENOReadXML : OBMENOMoreGames
                 {
                     xmlDoc = new XmlDocument();
                     xmlDoc.XmlResolver = null;
-                    try { xmlDoc.LoadXml(www.text); }  // this is the content read from the file. 
-                    catch (XmlException) { LoadLocalXML(); }  // a page that is not XML: the bundled copy
+                    try { xmlDoc.LoadXml(www.text); if (xmlDoc.SelectSingleNode("gameconfigs") == null) LoadLocalXML(); }  // this is the content read from the file. 
+                    catch (XmlException) { LoadLocalXML(); }  // a page that is not the settings: the bundled copy
                 }
                 else
                 {
@@ -124,8 +124,8 @@ public class OBMENOReadXML : OBMENOMoreGames
                 Debug.Log("null");
                 xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
-                try { xmlDoc.LoadXml(www1.text); }  // this is the content read from the file. 
-                catch (XmlException) { LoadLocalXML(); }  // a page that is not XML: the bundled copy
+                try { xmlDoc.LoadXml(www1.text); if (xmlDoc.SelectSingleNode("gameconfigs") == null) LoadLocalXML(); }  // this is the content read from the file. 
+                catch (XmlException) { LoadLocalXML(); }  // a page that is not the settings: the bundled copy
             }
             else
             {
@@ -135,8 +135,8 @@ public class OBMENOReadXML : OBMENOMoreGames
                 {
                     xmlDoc = new XmlDocument();
                     xmlDoc.XmlResolver = null;
-                    try { xmlDoc.LoadXml(www.text); }  // this is the content read from the file. 
-                    catch (XmlException) { LoadLocalXML(); }  // a page that is not XML: the bundled copy
+                    try { xmlDoc.LoadXml(www.text); if (xmlDoc.SelectSingleNode("gameconfigs") == null) LoadLocalXML(); }  // this is the content read from the file. 
+                    catch (XmlException) { LoadLocalXML(); }  // a page that is not the settings: the bundled copy
                 }
                 else
                 {

@@ -238,12 +238,12 @@ public class driftchecker : MonoBehaviour {
 
 	/// <summary>
 	/// NextMissionOk true replays the current scene instead of advancing SelLevel; in both cases a
-	/// counter of 2 ends at the main menu.
+	/// counter of 2 ends at the main menu, and so does the last level.
 	/// </summary>
 	public void NextMission()
 	{
 		if (!NextMissionOk) {
-			if (PlayerPrefs.GetInt ("NextMission") !=2) {
+			if (PlayerPrefs.GetInt ("NextMission") !=2 && PlayerPrefs.GetInt ("SelLevel") + 1 < GetComponent<TasksAll> ().SceneName.Length) {
 			
 				Loading_.SetActive (true);
 				// SelLevel is raised before the scene name is read, so the next level's scene

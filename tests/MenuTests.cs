@@ -147,6 +147,12 @@ public class MenuTests : GameTest
 		Assert.False(neon.enabled);
 		AssertWheelPreset(2);
 		Assert.Equal(3, Pref("Car0NeonStored"));
+
+		// On the next start, opening the lists without a pick keeps the saved choices.
+		Relaunch();
+		Run("call Main car_modifyBtn", "call Main car_neonSelect", "wait 0.1", "call Main car_tireSelect", "wait 0.1",
+			"call Main headlightselect", "wait 0.1", "call Main back_from_carmodify");
+		Assert.Equal(new[] { 3, 2, 4 }, new[] { Pref("Car0NeonStored"), Pref("Car0wheelStored"), Pref("Car0lightStored") });
 	}
 
 	// Job 14
@@ -177,6 +183,11 @@ public class MenuTests : GameTest
 		Run("call Main backFrom_Drivercustom");
 		Assert.True(Active("MainMenuScreen"));
 		Assert.Same(Find("CarStand").transform, orbit.targetObject);
+
+		// On the next start, opening the box without a pick keeps the saved helmet.
+		Relaunch();
+		Run("call Main Drivercustombtn", "call Main Pilot_Custom", "call Main helmet_icon", "wait 0.1");
+		Assert.Equal(2, Pref("helmetstore"));
 	}
 
 	// Job 15

@@ -260,6 +260,14 @@ public class RaceTests : GameTest
 		Assert.Equal("Rome", EngineHost.SceneName);
 		Run("call driftchecker Home", "wait 0.1");
 		Assert.Equal("MainMenu", EngineHost.SceneName);
+
+		// After the last level, Next goes home.
+		Run("call Main career_", "wait 0.1");
+		Level(99);
+		PlayerPrefs.SetInt("NextMission", 1);
+		Run("call driftchecker NextMission", "wait 0.1");
+		Assert.Equal("MainMenu", EngineHost.SceneName);
+		Assert.Equal(99, Pref("SelLevel"));
 	}
 
 	[Fact]

@@ -99,13 +99,17 @@ public class StartupTests : GameTest
 		Application.SetInternetReachability(NetworkReachability.ReachableViaLocalAreaNetwork);
 		try
 		{
-			// A network portal's sign-in page at both addresses: the bundled settings are read.
-			File.WriteAllText(page, "<html><body>Sign in to the network<br></body></html>");
+			// A network portal's sign-in page at both addresses, not XML or well-formed: the bundled settings are read.
 			File.WriteAllText(EditorDetailsPath, saved.Replace("https://promo.example/CrossPromoNew/sumowrestling.xml", "file://" + page));
-			Start();
-			Run("wait 1");
-			Assert.Equal("1_appodeal_admob_0", Manager.CurrentIDInfo);
-			Assert.Equal("logoscen", Run("scene").Trim());
+			foreach (string signIn in new[] { "<html><body>Sign in<br></body></html>", "<html><body>Sign in</body></html>" })
+			{
+				EngineHost.Reset();
+				File.WriteAllText(page, signIn);
+				Start();
+				Run("wait 1");
+				Assert.Equal("1_appodeal_admob_0", Manager.CurrentIDInfo);
+				Assert.Equal("logoscen", Run("scene").Trim());
+			}
 
 			// Settings with dotted decimals on a device whose locale writes a comma.
 			EngineHost.Reset();
