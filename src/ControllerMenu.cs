@@ -446,7 +446,7 @@ public class ControllerMenu : MonoBehaviour {
 			coins_btn.transform.GetChild (0).GetComponent<UILabel> ().text = All_Car_prices [presentcarid].ToString ();
 			// Shows car video progress as "n/5". A car unlocks when its CarLock count reaches
 			// exactly 5 in watchedvideo.
-			video_btn.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("CarLock" + presentcarid) + ("/5").ToString ();
+			video_btn.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("CarLock" + presentcarid) + "/5";
 			carmodiftbtn.SetActive (false);
 		}
 
@@ -473,7 +473,7 @@ public class ControllerMenu : MonoBehaviour {
 				purchasebtn.SetActive (true);
 				
 				Neon_watch_video.SetActive (true);
-				Neon_watch_video.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Car" + presentcarid + "Neon" + Selected_Nion_index) + ("/5").ToString ();
+				Neon_watch_video.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Car" + presentcarid + "Neon" + Selected_Nion_index) + "/5";
 
 			}
 		}
@@ -505,7 +505,7 @@ public class ControllerMenu : MonoBehaviour {
 			} else {
 				purchasebtn.SetActive (true);
 				Headlight_watchvideo.SetActive (true);
-				Headlight_watchvideo.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Car" + presentcarid + "Light" + Selected_light_index) + ("/5").ToString ();
+				Headlight_watchvideo.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Car" + presentcarid + "Light" + Selected_light_index) + "/5";
 
 			}
 		}
@@ -531,7 +531,7 @@ public class ControllerMenu : MonoBehaviour {
 			} else {
 				purchasebtn.SetActive (true);
 				Wheel_Watchvideo.SetActive (true);
-				Wheel_Watchvideo.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Car" + presentcarid + "Wheel" + Selected_Wheel_index) + ("/5").ToString ();
+				Wheel_Watchvideo.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Car" + presentcarid + "Wheel" + Selected_Wheel_index) + "/5";
 
 			}
 		}
@@ -557,7 +557,7 @@ public class ControllerMenu : MonoBehaviour {
 			} else {
 				Driver_custom_watcha_video_helmet.SetActive (true);
 				purchasebtndrivercustom.SetActive (true);
-				Driver_custom_watcha_video_helmet.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Helmet" + present_helmet_val) + ("/5").ToString ();
+				Driver_custom_watcha_video_helmet.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Helmet" + present_helmet_val) + "/5";
 
 			}
 
@@ -579,7 +579,7 @@ public class ControllerMenu : MonoBehaviour {
 			} else {
 				Driver_custom_watcha_video_gloves.SetActive (true);
 				purchasebtndrivercustom.SetActive (true);
-				Driver_custom_watcha_video_gloves.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Glouse" + present_glouse_val ) + ("/5").ToString ();
+				Driver_custom_watcha_video_gloves.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Glouse" + present_glouse_val ) + "/5";
 
 			}
 
@@ -602,7 +602,7 @@ public class ControllerMenu : MonoBehaviour {
 			} else {
 				Driver_custom_watcha_video_Jercy.SetActive (true);
 				purchasebtndrivercustom.SetActive (true);
-				Driver_custom_watcha_video_Jercy.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Jercy" + present_jercy_val ) + ("/5").ToString ();
+				Driver_custom_watcha_video_Jercy.transform.GetChild (0).GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Jercy" + present_jercy_val ) + "/5";
 
 			}
 
