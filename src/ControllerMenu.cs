@@ -100,7 +100,7 @@ public class ControllerMenu : MonoBehaviour {
 
 	public GameObject Settingsscreen;
 
-	int forthis;
+	int wheelPrice;
 
 	public GameObject Driver;
 	public GameObject Mycamera;
@@ -1082,16 +1082,16 @@ public class ControllerMenu : MonoBehaviour {
 			
 			if (tirelist.activeSelf == true) {
 				if (Selected_Wheel_index == 1) {
-					forthis = 4000;
+					wheelPrice = 4000;
 				} else if (Selected_Wheel_index == 2) {
-					forthis= 8000;
+					wheelPrice= 8000;
 				} else if (Selected_Wheel_index == 3) {
-					forthis = 12000;
+					wheelPrice = 12000;
 				}
 
-				if (PlayerPrefs.GetInt ("TCoins") >= forthis) {
+				if (PlayerPrefs.GetInt ("TCoins") >= wheelPrice) {
 					PlayerPrefs.SetInt ("Car" + presentcarid + "Wheel" + Selected_Wheel_index , 5);
-					PlayerPrefs.SetInt ("TCoins", PlayerPrefs.GetInt ("TCoins") - forthis);
+					PlayerPrefs.SetInt ("TCoins", PlayerPrefs.GetInt ("TCoins") - wheelPrice);
 				} else {
 					GameObject.Find ("InApp").GetComponent<billingproductexample>().purchaseunlockallcars();
 				}
