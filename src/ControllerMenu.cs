@@ -88,7 +88,7 @@ public class ControllerMenu : MonoBehaviour {
 	public int present_jercy_val;
 	public int present_glouse_val;
 
-	int quickval = 0;
+	int levelsPage = 0;
 
 	public GameObject   Music_bar;
 
@@ -304,22 +304,22 @@ public class ControllerMenu : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// quickval tracks the level strip page (0..3). Each page is a fixed x target, about 1160–1220
+	/// levelsPage tracks the level strip page (0..3). Each page is a fixed x target, about 1160–1220
 	/// units apart. For example, going from page 1 to page 2 moves the target from -2567 to -3730.
 	/// Next on page 3 does nothing.
 	/// </summary>
 	public void Levels_next(){
 
-		if (quickval == 0) {
+		if (levelsPage == 0) {
 
 			LevelsImg1.transform.parent.GetComponent<MoveEffect> ().targrt_ = new Vector3 (-2567, 0, 0);
-			quickval = 1;
-		} else if (quickval == 1) {
+			levelsPage = 1;
+		} else if (levelsPage == 1) {
 			LevelsImg1.transform.parent.GetComponent<MoveEffect> ().targrt_ = new Vector3 (-3730, 0, 0);
-			quickval = 2;
-		} else if (quickval == 2) {
+			levelsPage = 2;
+		} else if (levelsPage == 2) {
 			LevelsImg1.transform.parent.GetComponent<MoveEffect> ().targrt_ = new Vector3 (-4896, 0, 0);
-			quickval = 3;
+			levelsPage = 3;
 
 		}
 
@@ -332,19 +332,19 @@ public class ControllerMenu : MonoBehaviour {
 	/// </summary>
 	public void Levels_previos(){
 		
-		if (quickval == 0) {
+		if (levelsPage == 0) {
 
 			LevelsImg1.transform.parent.GetComponent<MoveEffect> ().targrt_ = new Vector3 (-1345, 0, 0);
-			quickval = 0;
-		} else if (quickval == 1) {
+			levelsPage = 0;
+		} else if (levelsPage == 1) {
 			LevelsImg1.transform.parent.GetComponent<MoveEffect> ().targrt_ = new Vector3 (-1345, 0, 0);
-			quickval = 0;
-		} else if (quickval == 2) {
+			levelsPage = 0;
+		} else if (levelsPage == 2) {
 			LevelsImg1.transform.parent.GetComponent<MoveEffect> ().targrt_ = new Vector3 (-2567, 0, 0);
-			quickval = 1;
-		} else if (quickval == 3) {
+			levelsPage = 1;
+		} else if (levelsPage == 3) {
 			LevelsImg1.transform.parent.GetComponent<MoveEffect> ().targrt_ = new Vector3 (-3730, 0, 0);
-			quickval = 2;
+			levelsPage = 2;
 
 		}
 
