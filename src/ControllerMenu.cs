@@ -774,7 +774,7 @@ public class ControllerMenu : MonoBehaviour {
 	{
 
 
-		int K = All_Cars [presentcarid].gameObject.GetComponent<MyStuff> ().HeadLights.Length;
+		int headlightCount = All_Cars [presentcarid].gameObject.GetComponent<MyStuff> ().HeadLights.Length;
 
 		Selected_light_index = light;
 
@@ -787,7 +787,7 @@ public class ControllerMenu : MonoBehaviour {
 
 		if (light == 0) {
 		
-			for (int x = 0; x < K; x++) {
+			for (int x = 0; x < headlightCount; x++) {
 				All_Cars [presentcarid].gameObject.GetComponent<MyStuff> ().HeadLights [x].SetActive (false);
 
 			}
@@ -797,7 +797,7 @@ public class ControllerMenu : MonoBehaviour {
 		} else {
 			All_Cars [presentcarid].gameObject.GetComponent<MyStuff> ().Main_HeadLight.SetActive (true);
 
-			for (int X = 0; X < K; X++) {
+			for (int X = 0; X < headlightCount; X++) {
 
 				All_Cars [presentcarid].gameObject.GetComponent<MyStuff> ().HeadLights [X].SetActive (true);
 				All_Cars [presentcarid].gameObject.GetComponent<MyStuff> ().HeadLights [X].GetComponent<LensFlare> ().color = All_neoncolors [light];
