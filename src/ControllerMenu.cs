@@ -276,29 +276,29 @@ public class ControllerMenu : MonoBehaviour {
 	/// Only changes the preview and the selected index. Whether the item is owned, and saving it,
 	/// is handled each frame in Update.
 	/// </summary>
-	public void Helmet_Selection(GameObject thiss){
+	public void Helmet_Selection(GameObject item){
 
-		present_helmet_val = thiss.GetComponent<Myindex> ().myval;
+		present_helmet_val = item.GetComponent<Myindex> ().myval;
 
-		Mathelmets.mainTexture = Helmets_ [thiss.GetComponent<Myindex> ().myval];
+		Mathelmets.mainTexture = Helmets_ [item.GetComponent<Myindex> ().myval];
 		GameObject.FindGameObjectWithTag ("Button").GetComponent<AudioSource> ().Play ();
 	
 	}
 
-	public void Jercy_Selection(GameObject thiss){
+	public void Jercy_Selection(GameObject item){
 
-		present_jercy_val = thiss.GetComponent<Myindex> ().myval;
+		present_jercy_val = item.GetComponent<Myindex> ().myval;
 
-		MatSuits.mainTexture = Suits_ [thiss.GetComponent<Myindex> ().myval];
+		MatSuits.mainTexture = Suits_ [item.GetComponent<Myindex> ().myval];
 		GameObject.FindGameObjectWithTag ("Button").GetComponent<AudioSource> ().Play ();
 
 	}
-	public void glouse_Selection(GameObject thiss){
+	public void glouse_Selection(GameObject item){
 
 
-		present_glouse_val = thiss.GetComponent<Myindex> ().myval;
+		present_glouse_val = item.GetComponent<Myindex> ().myval;
 
-		MatGloves.mainTexture = Gloves_ [thiss.GetComponent<Myindex> ().myval];
+		MatGloves.mainTexture = Gloves_ [item.GetComponent<Myindex> ().myval];
 		GameObject.FindGameObjectWithTag ("Button").GetComponent<AudioSource> ().Play ();
 
 	}
@@ -719,9 +719,9 @@ public class ControllerMenu : MonoBehaviour {
 	}
 
 
-	public void neonmain(GameObject own){
+	public void neonmain(GameObject item){
 
-		neon_apply (own.GetComponent<Myindex> ().myval);
+		neon_apply (item.GetComponent<Myindex> ().myval);
 		GameObject.FindGameObjectWithTag ("Button").GetComponent<AudioSource> ().Play ();
 	}
 
@@ -744,9 +744,9 @@ public class ControllerMenu : MonoBehaviour {
 	}
 
 
-	public void Tiremain(GameObject own){
+	public void Tiremain(GameObject item){
 
-		Wheel_Rot_Apply (own.GetComponent<Myindex> ().myval);
+		Wheel_Rot_Apply (item.GetComponent<Myindex> ().myval);
 		GameObject.FindGameObjectWithTag ("Wheel").GetComponent<AudioSource> ().Play ();
 	}
 
@@ -809,8 +809,8 @@ public class ControllerMenu : MonoBehaviour {
 	
 
 	}
-	public void Headlight_(GameObject own){
-	  	Headlight_Apply (own.GetComponent<Myindex> ().myval);
+	public void Headlight_(GameObject item){
+	  	Headlight_Apply (item.GetComponent<Myindex> ().myval);
 		GameObject.FindGameObjectWithTag ("Button").GetComponent<AudioSource> ().Play ();
 	}
 
@@ -1013,20 +1013,20 @@ public class ControllerMenu : MonoBehaviour {
 	/// Selecting a map also clears its glow markers. The map must carry a Glow_Stores component,
 	/// and myval must be a valid All_Maps index.
 	/// </summary>
-	public void Maps_selected(GameObject my){
+	public void Maps_selected(GameObject map){
 		
 		for (int x = 0; x < All_Maps.Length; x++) {
 
 			All_Maps [x].SetActive (false);
 		}
 
-		for (int K = 0; K < All_Maps [my.GetComponent<Myindex> ().myval].GetComponent<Glow_Stores> ().glowrefs.Count; K++) {
+		for (int K = 0; K < All_Maps [map.GetComponent<Myindex> ().myval].GetComponent<Glow_Stores> ().glowrefs.Count; K++) {
 			
-			All_Maps [my.GetComponent<Myindex> ().myval].GetComponent<Glow_Stores> ().glowrefs [K].SetActive (false);
+			All_Maps [map.GetComponent<Myindex> ().myval].GetComponent<Glow_Stores> ().glowrefs [K].SetActive (false);
 		
 		}
 
-		All_Maps [my.GetComponent<Myindex> ().myval].SetActive (true);
+		All_Maps [map.GetComponent<Myindex> ().myval].SetActive (true);
 
 		GameObject.FindGameObjectWithTag ("Button").GetComponent<AudioSource> ().Play ();
 
@@ -1057,10 +1057,10 @@ public class ControllerMenu : MonoBehaviour {
 	/// <summary>
 	/// Locked levels still show their mission text, then offer the unlock-all-levels purchase.
 	/// </summary>
-	public void Level_Unlock_Red(GameObject owned){
+	public void Level_Unlock_Red(GameObject level){
 		
-		Missiontext.GetComponent<UILabel> ().text = GameObject.FindGameObjectWithTag("Main").GetComponent<TasksAll>().Task1_text [owned.GetComponent<Myindex> ().myval];
-		BonusText.GetComponent<UILabel> ().text = GameObject.FindGameObjectWithTag("Main").GetComponent<TasksAll>().Task2_text [owned.GetComponent<Myindex> ().myval];
+		Missiontext.GetComponent<UILabel> ().text = GameObject.FindGameObjectWithTag("Main").GetComponent<TasksAll>().Task1_text [level.GetComponent<Myindex> ().myval];
+		BonusText.GetComponent<UILabel> ().text = GameObject.FindGameObjectWithTag("Main").GetComponent<TasksAll>().Task2_text [level.GetComponent<Myindex> ().myval];
 
 		GameObject.Find ("InApp").GetComponent<billingproductexample> ().Purchaseunlockallcareerlevels ();
 
