@@ -20,21 +20,21 @@ public class UIViewport : MonoBehaviour
 		{
 			if (topLeft.gameObject.activeInHierarchy)
 			{
-				Vector3 vector = sourceCamera.WorldToScreenPoint(topLeft.position);
-				Vector3 vector2 = sourceCamera.WorldToScreenPoint(bottomRight.position);
+				Vector3 topLeftPoint = sourceCamera.WorldToScreenPoint(topLeft.position);
+				Vector3 bottomRightPoint = sourceCamera.WorldToScreenPoint(bottomRight.position);
 				// Screen y grows upward, so bottomRight gives the lower edge; corners at (100,500)
 				// and (300,100) on 800x600 give x 0.125, y 0.167, width 0.25, height 0.667.
-				Rect rect = new Rect(vector.x / Screen.width, vector2.y / Screen.height, (vector2.x - vector.x) / Screen.width, (vector.y - vector2.y) / Screen.height);
+				Rect rect = new Rect(topLeftPoint.x / Screen.width, bottomRightPoint.y / Screen.height, (bottomRightPoint.x - topLeftPoint.x) / Screen.width, (topLeftPoint.y - bottomRightPoint.y) / Screen.height);
 				// Orthographic size shrinks with the viewport height so world scale stays
 				// constant.
-				float num = fullSize * rect.height;
+				float orthoSize = fullSize * rect.height;
 				if (rect != mCam.rect)
 				{
 					mCam.rect = rect;
 				}
-				if (mCam.orthographicSize != num)
+				if (mCam.orthographicSize != orthoSize)
 				{
-					mCam.orthographicSize = num;
+					mCam.orthographicSize = orthoSize;
 				}
 				mCam.enabled = true;
 			}
