@@ -66,14 +66,14 @@ public class OBMENOReadXML : OBMENOMoreGames
     /// then falls back to the bundled copy in Resources. readDataToVariables runs whichever source
     /// was used.
     /// </summary>
-    public IEnumerator LoadXMLData(string str)
+    public IEnumerator LoadXMLData(string settingsUrl)
     {
 
         yield return new WaitForSeconds(0f);
         Debug.Log("yes connected");
         if (IsInternetAvailable())
         {
-            WWW www1 = new WWW(str);
+            WWW www1 = new WWW(settingsUrl);
             yield return www1;
             if (www1.error == null)
             {
@@ -87,7 +87,7 @@ public class OBMENOReadXML : OBMENOMoreGames
             }
             else
             {
-                WWW www = new WWW(str);
+                WWW www = new WWW(settingsUrl);
                 yield return www;
                 if (www.error == null)
                 {
