@@ -607,7 +607,7 @@ public class OBMENOReadXML : OBMENOMoreGames
 
     /// <summary>
     /// Reads the bundled copy. Resources.Load takes the name without its extension, so a trailing
-    /// ".xml" is removed from the stored setting itself. If the asset is missing, XXX is null and
+    /// ".xml" is removed from the stored setting itself. If the asset is missing, bundledXml is null and
     /// the general catch only logs the error. xmlDoc is then left as an empty document.
     /// </summary>
     private void LoadLocalXML()
@@ -619,8 +619,8 @@ public class OBMENOReadXML : OBMENOMoreGames
             {
                 AdIDs.Resources_XML_FileName = AdIDs.Resources_XML_FileName.Substring(0, (AdIDs.Resources_XML_FileName.Length - 4)); // Remove the extension
             }
-            TextAsset XXX = (TextAsset)Resources.Load(AdIDs.Resources_XML_FileName); // this is the data
-            xmlDoc.LoadXml(XXX.text); // this is the content read from the file. 
+            TextAsset bundledXml = (TextAsset)Resources.Load(AdIDs.Resources_XML_FileName); // this is the data
+            xmlDoc.LoadXml(bundledXml.text); // this is the content read from the file. 
 
         }
         catch (XmlException ex)
