@@ -643,105 +643,105 @@ public class OBMENOReadXML : OBMENOMoreGames
     public static void SaveAdDetails()
     {
         string filepath = Application.dataPath + "/Resources/" + "EditorDetails" + ".xml";
-        XmlDocument xmlDoc = new XmlDocument();
-        xmlDoc.Load(filepath);
+        XmlDocument editorDetailsDoc = new XmlDocument();
+        editorDetailsDoc.Load(filepath);
         
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/AdmobID"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/AdmobID"))
         {
             node.InnerText = AdIDs.Admob_ID;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/AppodealKey"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/AppodealKey"))
         {
             node.InnerText = AdIDs.AppodealKey;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/XmlUrl"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/XmlUrl"))
         {
             node.InnerText = AdIDs.XML_Url;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/BackUpXmlUrl"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/BackUpXmlUrl"))
         {
             node.InnerText = AdIDs.Backup_XML_Url;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/LocalXmlFileName"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/LocalXmlFileName"))
         {
             node.InnerText = AdIDs.Resources_XML_FileName;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/XmlID"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/XmlID"))
         {
             node.InnerText = AdIDs.Xml_ID.ToString();
         }
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/IsPortraitGame"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/IsPortraitGame"))
         {
             node.InnerText = AdIDs.IsPortraitGame.ToString();
         }
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/NextLevel"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/NextLevel"))
         {
             node.InnerText = AdIDs.NextLevel;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/LevelLoadTime"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/LevelLoadTime"))
         {
             // Written with a dot, as the float.Parse in GetAdDetails reads it back.
             node.InnerText = AdIDs.NextLevelLoadTime.ToString(CultureInfo.InvariantCulture);
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/AdDelayTime"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/AdDelayTime"))
         {
             node.InnerText = AdIDs.AdDelayTime.ToString(CultureInfo.InvariantCulture);
         }
 
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/ClientID"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/ClientID"))
         {
             node.InnerText = AdIDs.ClientID;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/LeaderBoardID"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/LeaderBoardID"))
         {
             node.InnerText = AdIDs.LeaderBoardID;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/MarketLink"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/MarketLink"))
         {
             node.InnerText = AdIDs.GameUrl;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/GameName"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/GameName"))
         {
             node.InnerText = AdIDs.GameName;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/GameCaption"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/GameCaption"))
         {
             node.InnerText = AdIDs.GameCaption;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/GameIconURL"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/GameIconURL"))
         {
             node.InnerText = AdIDs.IconURL;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/GameDescription"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/GameDescription"))
         {
             node.InnerText = AdIDs.Description;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/GamePackageName"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/GamePackageName"))
         {
             node.InnerText = AdIDs.GamePackageName;
         }
 
-        foreach (XmlNode node in xmlDoc.SelectNodes("//adsetup/GoogleIABKey"))
+        foreach (XmlNode node in editorDetailsDoc.SelectNodes("//adsetup/GoogleIABKey"))
         {
             node.InnerText = AdIDs.GoogleIABKey;
         }
 
-        xmlDoc.Save(filepath);
+        editorDetailsDoc.Save(filepath);
     }
 
 
@@ -752,32 +752,32 @@ public class OBMENOReadXML : OBMENOMoreGames
     /// </summary>
     public static void GetAdDetails()
     {
-        XmlDocument xmlDoc1 = new XmlDocument();
+        XmlDocument editorDetailsDoc = new XmlDocument();
         string xmlPathPattern = @"EditorDetails";
 		string XMLstring = ((TextAsset)Resources.Load(xmlPathPattern)).text;
         
-		xmlDoc1.LoadXml(XMLstring);
-        AdIDs.Admob_ID = xmlDoc1.SelectNodes("adsetup/AdmobID")[0].InnerText;
-        AdIDs.AppodealKey = xmlDoc1.SelectNodes("adsetup/AppodealKey")[0].InnerText;
-        AdIDs.XML_Url = xmlDoc1.SelectNodes("adsetup/XmlUrl")[0].InnerText;
-        AdIDs.Backup_XML_Url = xmlDoc1.SelectNodes("adsetup/BackUpXmlUrl")[0].InnerText;
-        AdIDs.Resources_XML_FileName = xmlDoc1.SelectNodes("adsetup/LocalXmlFileName")[0].InnerText;
-        AdIDs.Xml_ID = int.Parse(xmlDoc1.SelectNodes("adsetup/XmlID")[0].InnerText);
-        AdIDs.IsPortraitGame = bool.Parse(xmlDoc1.SelectNodes("adsetup/IsPortraitGame")[0].InnerText);
+		editorDetailsDoc.LoadXml(XMLstring);
+        AdIDs.Admob_ID = editorDetailsDoc.SelectNodes("adsetup/AdmobID")[0].InnerText;
+        AdIDs.AppodealKey = editorDetailsDoc.SelectNodes("adsetup/AppodealKey")[0].InnerText;
+        AdIDs.XML_Url = editorDetailsDoc.SelectNodes("adsetup/XmlUrl")[0].InnerText;
+        AdIDs.Backup_XML_Url = editorDetailsDoc.SelectNodes("adsetup/BackUpXmlUrl")[0].InnerText;
+        AdIDs.Resources_XML_FileName = editorDetailsDoc.SelectNodes("adsetup/LocalXmlFileName")[0].InnerText;
+        AdIDs.Xml_ID = int.Parse(editorDetailsDoc.SelectNodes("adsetup/XmlID")[0].InnerText);
+        AdIDs.IsPortraitGame = bool.Parse(editorDetailsDoc.SelectNodes("adsetup/IsPortraitGame")[0].InnerText);
 
-        AdIDs.NextLevel = xmlDoc1.SelectNodes("adsetup/NextLevel")[0].InnerText;
-        AdIDs.NextLevelLoadTime = float.Parse(xmlDoc1.SelectNodes("adsetup/LevelLoadTime")[0].InnerText, CultureInfo.InvariantCulture);
+        AdIDs.NextLevel = editorDetailsDoc.SelectNodes("adsetup/NextLevel")[0].InnerText;
+        AdIDs.NextLevelLoadTime = float.Parse(editorDetailsDoc.SelectNodes("adsetup/LevelLoadTime")[0].InnerText, CultureInfo.InvariantCulture);
 
-        AdIDs.ClientID = xmlDoc1.SelectNodes("adsetup/ClientID")[0].InnerText;
-        AdIDs.LeaderBoardID = xmlDoc1.SelectNodes("adsetup/LeaderBoardID")[0].InnerText;
-        AdIDs.GameUrl = xmlDoc1.SelectNodes("adsetup/MarketLink")[0].InnerText;
-        AdIDs.GameName = xmlDoc1.SelectNodes("adsetup/GameName")[0].InnerText;
-        AdIDs.GameCaption = xmlDoc1.SelectNodes("adsetup/GameCaption")[0].InnerText;
-        AdIDs.IconURL = xmlDoc1.SelectNodes("adsetup/GameIconURL")[0].InnerText;
-        AdIDs.Description = xmlDoc1.SelectNodes("adsetup/GameDescription")[0].InnerText;
+        AdIDs.ClientID = editorDetailsDoc.SelectNodes("adsetup/ClientID")[0].InnerText;
+        AdIDs.LeaderBoardID = editorDetailsDoc.SelectNodes("adsetup/LeaderBoardID")[0].InnerText;
+        AdIDs.GameUrl = editorDetailsDoc.SelectNodes("adsetup/MarketLink")[0].InnerText;
+        AdIDs.GameName = editorDetailsDoc.SelectNodes("adsetup/GameName")[0].InnerText;
+        AdIDs.GameCaption = editorDetailsDoc.SelectNodes("adsetup/GameCaption")[0].InnerText;
+        AdIDs.IconURL = editorDetailsDoc.SelectNodes("adsetup/GameIconURL")[0].InnerText;
+        AdIDs.Description = editorDetailsDoc.SelectNodes("adsetup/GameDescription")[0].InnerText;
 
-        AdIDs.GamePackageName = xmlDoc1.SelectNodes("adsetup/GamePackageName")[0].InnerText;
-        AdIDs.GoogleIABKey= xmlDoc1.SelectNodes("adsetup/GoogleIABKey")[0].InnerText;
+        AdIDs.GamePackageName = editorDetailsDoc.SelectNodes("adsetup/GamePackageName")[0].InnerText;
+        AdIDs.GoogleIABKey= editorDetailsDoc.SelectNodes("adsetup/GoogleIABKey")[0].InnerText;
     }
 
     /// <summary>
