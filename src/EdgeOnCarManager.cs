@@ -15,7 +15,7 @@ public class EdgeOnCarManager : MonoBehaviour
     public Vector3 headerToPos;
     public BRIDAVEX.VehicleController vehicleController;
     public bool rightway;
-    float wrong;
+    float wrongWayTime;
     public float leftdriftscore, rightdriftscore,Ldummy_valscore,Rdummy_valscore;
     public LayerMask layerMask;
     public LayerMask wayfinder;
@@ -167,8 +167,8 @@ public class EdgeOnCarManager : MonoBehaviour
 				  {
 					  // Left markers must be seen for over one second in total before wrong way is
 					  // flagged; a Right marker resets the timer.
-					  wrong = wrong + Time.deltaTime;
-					  if (wrong > 1)
+					  wrongWayTime = wrongWayTime + Time.deltaTime;
+					  if (wrongWayTime > 1)
 					  {
 						  WrongwatUi.SetActive(true);
 
@@ -182,7 +182,7 @@ public class EdgeOnCarManager : MonoBehaviour
 				  else if (hit.transform.tag == "Right")
 				  {
 					  WrongwatUi.SetActive(false);
-					  wrong = 0;
+					  wrongWayTime = 0;
 					  rightway = true;
 				  }
 			  }
