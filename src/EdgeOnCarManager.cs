@@ -410,9 +410,9 @@ public class EdgeOnCarManager : MonoBehaviour
        
         // The point one third of the way from linePosition to hitposition: with (0,0,0) and
         // (3,0,0) the result is (1,0,0).
-        Vector3 set4 =  (2 * linePosition + hitposition) *tryNumber;//0.33333343
+        Vector3 oneThirdPoint =  (2 * linePosition + hitposition) *tryNumber;//0.33333343
 		
-		edgeTextToPos = set4;
+		edgeTextToPos = oneThirdPoint;
 		edgeTextToPos.y = edgeTextToPos.y + 0.4f;
         
 		headerToPos = edgeTextToPos;
