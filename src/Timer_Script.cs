@@ -93,7 +93,7 @@ public class Timer_Script : MonoBehaviour {
 			}
 			else
 			{
-				Speed_ui.text = "0" + "";
+				Speed_ui.text = "0";
 			}
 
 			driftchecker.dc.checkreachspeed(dumspeed);

@@ -97,7 +97,7 @@ public class Timer_Script1 : MonoBehaviour {
 			}
 			else
 			{
-				Speed_ui.text = "0" + "";
+				Speed_ui.text = "0";
 			}		
 		}
 		
