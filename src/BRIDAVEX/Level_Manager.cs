@@ -138,7 +138,7 @@ namespace BRIDAVEX
             GameObject.FindGameObjectWithTag("Count").GetComponent<AudioSource>().enabled = false;
 
             RaceFineshedscore.text = 2000.ToString();
-            RaceFineshedscore1.text = (("$200")).ToString();
+            RaceFineshedscore1.text = "$200";
             finalscore = 2000;
             Coins_SilverCoins = 200;
             driftscore.text = GetComponent<VehicleStandardInput>()._totaldriftscore.ToString();
@@ -166,32 +166,32 @@ namespace BRIDAVEX
             Coins_SilverCoins += ppp;
 
            
-            bonusprize.text = (" ").ToString();
-            missionprize.text = (" ").ToString();
+            bonusprize.text = " ";
+            missionprize.text = " ";
             totalscore_ui.text = finalscore.ToString();
             // Completion always pays 2 gold, whatever the scores.
-            _Goldcoins.text = ("2").ToString();
+            _Goldcoins.text = "2";
             PlayerPrefs.SetInt("TotalGold", PlayerPrefs.GetInt("TotalGold") + 2);
             if (driftchecker.dc._Task1)
             {
                 
-                missionprize1.text = (("$200")).ToString();
+                missionprize1.text = "$200";
                 Coins_SilverCoins += 200;
             }
             else
             {
            
-                missionprize1.text = (("$0")).ToString();
+                missionprize1.text = "$0";
             }
             if (driftchecker.dc._Task2)
             {
-                bonusprize1.text = (("$250")).ToString();
+                bonusprize1.text = "$250";
                 Coins_SilverCoins += 250;
                 print("BonusCame");
             }
             else
             {
-                bonusprize1.text = (("$0")).ToString();
+                bonusprize1.text = "$0";
                 print("BonusNotCame");
             }
             _silvercoins.text = Mathf.FloorToInt(Coins_SilverCoins).ToString();
@@ -226,8 +226,8 @@ namespace BRIDAVEX
             GetComponent<Rigidbody>().isKinematic = true;
 
        
-            RaceFineshedscore.text = ("0").ToString();
-            RaceFineshedscore1.text = (("$0")).ToString();
+            RaceFineshedscore.text = "0";
+            RaceFineshedscore1.text = "$0";
      finalscore = 0;
           Coins_SilverCoins = 0;
           driftscore.text = GetComponent<VehicleStandardInput>()._totaldriftscore.ToString();
@@ -254,29 +254,29 @@ namespace BRIDAVEX
             if (driftchecker.dc._Task1)
             {
 
-                missionprize1.text = (("$200")).ToString();
+                missionprize1.text = "$200";
                 Coins_SilverCoins += 200;
             }
             else
             {
 
-                missionprize1.text = (("$0")).ToString();
+                missionprize1.text = "$0";
             }
             if (driftchecker.dc._Task2)
             {
-                bonusprize1.text = (("$250")).ToString();
+                bonusprize1.text = "$250";
                 Coins_SilverCoins += 250;
             }
             else
             {
-                bonusprize1.text = (("$0")).ToString();
+                bonusprize1.text = "$0";
             }
 
 
-            bonusprize.text = (" ").ToString();
-            missionprize.text = (" ").ToString();
+            bonusprize.text = " ";
+            missionprize.text = " ";
             totalscore_ui.text = finalscore.ToString();
-            _Goldcoins.text = ("0").ToString();
+            _Goldcoins.text = "0";
             // The gold total stays as it was; a fail pays no gold.
             PlayerPrefs.SetInt("TotalGold", PlayerPrefs.GetInt("TotalGold"));
             _silvercoins.text = Mathf.FloorToInt(Coins_SilverCoins).ToString();
