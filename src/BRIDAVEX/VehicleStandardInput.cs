@@ -72,7 +72,7 @@ namespace BRIDAVEX
             DriftScoreMain_Multi = GetComponent<Manger_Changes>().MainScoreAnimDrift_multiplier.GetComponent<UnityEngine.UI.Text>();
             DriftScoreMain_Loss = GetComponent<Manger_Changes>().DriftScoreMain_Anim_ui.GetComponent<UnityEngine.UI.Text>();
             Car_Smpke = GetComponent<Manger_Changes>().Car_Smoke_Gob.gameObject;
-            DriftScoreMain.text = " ".ToString();
+            DriftScoreMain.text = " ";
             GetComponent<Manger_Changes>().maindriftscore.transform.parent.gameObject.SetActive(false);
             GetComponent<Manger_Changes>().MainScoreAnimDrift_multiplier.transform.parent.gameObject.SetActive(false);
 
@@ -200,7 +200,7 @@ namespace BRIDAVEX
                 driftchecker.dc.CancelTempDrift();
                 maindriftScore_ = 0f;
                 multi = 1f;
-                DriftScoreMain.text = " ".ToString();
+                DriftScoreMain.text = " ";
                 GetComponent<Manger_Changes>().maindriftscore.transform.parent.gameObject.SetActive(false);
                 GetComponent<Manger_Changes>().MainScoreAnimDrift_multiplier.transform.parent.gameObject.SetActive(false);
 
@@ -527,7 +527,7 @@ namespace BRIDAVEX
                             }
                       
 
-                            DriftScoreMain.text = " ".ToString();
+                            DriftScoreMain.text = " ";
                             GetComponent<Manger_Changes>().maindriftscore.transform.parent.gameObject.SetActive(false);
                             GetComponent<Manger_Changes>().MainScoreAnimDrift_multiplier.transform.parent.gameObject.SetActive(false);
                             DriftScoreMain_Multi.text = "x " + 1;
@@ -551,7 +551,7 @@ namespace BRIDAVEX
                     maindriftScore_ = 0f;
                     multi = 1f;
                     added = false;
-                    DriftScoreMain.text = " ".ToString();
+                    DriftScoreMain.text = " ";
                     GetComponent<Manger_Changes>().maindriftscore.transform.parent.gameObject.SetActive(false);
                     GetComponent<Manger_Changes>().MainScoreAnimDrift_multiplier.transform.parent.gameObject.SetActive(false);
                  
