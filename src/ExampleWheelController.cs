@@ -22,10 +22,10 @@ public class ExampleWheelController : MonoBehaviour
 			this.m_Rigidbody.AddRelativeTorque(new Vector3(1f * this.acceleration, 0f, 0f), ForceMode.VelocityChange);
 		}
 		// At 25 rad/s the value reaches the 0.25 clamp, so the blur stops growing.
-		float num = -this.m_Rigidbody.angularVelocity.x / 100f;
+		float motionAmount = -this.m_Rigidbody.angularVelocity.x / 100f;
 		if (this.motionVectorRenderer)
 		{
-			this.motionVectorRenderer.material.SetFloat(ExampleWheelController.Uniforms._MotionAmount, Mathf.Clamp(num, -0.25f, 0.25f));
+			this.motionVectorRenderer.material.SetFloat(ExampleWheelController.Uniforms._MotionAmount, Mathf.Clamp(motionAmount, -0.25f, 0.25f));
 		}
 	}
 
