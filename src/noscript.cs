@@ -6,8 +6,8 @@ public class noscript : MonoBehaviour
 	{
 		// Reading material gives this renderer its own copy, so objects sharing the asset keep
 		// their color.
-		Renderer component = GetComponent<Renderer>();
-		component.material.shader = Shader.Find("Standard");
-		component.material.SetColor("_Color", Color.green);
+		Renderer objectRenderer = GetComponent<Renderer>();
+		objectRenderer.material.shader = Shader.Find("Standard");
+		objectRenderer.material.SetColor("_Color", Color.green);
 	}
 }
