@@ -144,26 +144,26 @@ namespace BRIDAVEX
             driftscore.text = GetComponent<VehicleStandardInput>()._totaldriftscore.ToString();
             // The division is integer and happens before the floor, so the remainder is dropped:
             // 1234 gives 123.
-            var p = (float)Mathf.FloorToInt( GetComponent<VehicleStandardInput>()._totaldriftscore / 10);
-             driftscore1.text = "$"+p.ToString();
-            Coins_SilverCoins += p;
+            var driftCoins = (float)Mathf.FloorToInt( GetComponent<VehicleStandardInput>()._totaldriftscore / 10);
+             driftscore1.text = "$"+driftCoins.ToString();
+            Coins_SilverCoins += driftCoins;
 
             finalscore += GetComponent<VehicleStandardInput>()._totaldriftscore;
             // Each unit of Sec_ is worth 200 points and 20 coins; 12.5 gives 2500 points and 250
             // coins.
             int _score = Mathf.FloorToInt(GameObject.FindGameObjectWithTag("RaceManager").GetComponent<Timer_Script>().Sec_ * 200f);
             finalscore += _score;
-            var pp = Mathf.FloorToInt(_score /10);
+            var timeCoins = Mathf.FloorToInt(_score /10);
             timescore.text = _score.ToString() ;
-            timescore1.text = "$" + pp.ToString();
-            Coins_SilverCoins += pp;
+            timescore1.text = "$" + timeCoins.ToString();
+            Coins_SilverCoins += timeCoins;
 
             edgedriftscore.text = GetComponent<VehicleStandardInput>()._totaledgedriftscore.ToString();
          
             finalscore += GetComponent<VehicleStandardInput>()._totaledgedriftscore;
-            var ppp = Mathf.FloorToInt(GetComponent<VehicleStandardInput>()._totaledgedriftscore / 10);
-            edgedriftscore1.text = "$" + ppp.ToString();
-            Coins_SilverCoins += ppp;
+            var edgeDriftCoins = Mathf.FloorToInt(GetComponent<VehicleStandardInput>()._totaledgedriftscore / 10);
+            edgedriftscore1.text = "$" + edgeDriftCoins.ToString();
+            Coins_SilverCoins += edgeDriftCoins;
 
            
             bonusprize.text = " ";
@@ -231,24 +231,24 @@ namespace BRIDAVEX
      finalscore = 0;
           Coins_SilverCoins = 0;
           driftscore.text = GetComponent<VehicleStandardInput>()._totaldriftscore.ToString();
-            var p = (float)Mathf.FloorToInt(GetComponent<VehicleStandardInput>()._totaldriftscore / 10);
-            driftscore1.text = "$" + p.ToString();
-            Coins_SilverCoins += p;
+            var driftCoins = (float)Mathf.FloorToInt(GetComponent<VehicleStandardInput>()._totaldriftscore / 10);
+            driftscore1.text = "$" + driftCoins.ToString();
+            Coins_SilverCoins += driftCoins;
 
             finalscore += GetComponent<VehicleStandardInput>()._totaldriftscore;
             int _score = 0;
             finalscore += _score;
-            var pp = 0;
+            var timeCoins = 0;
             timescore.text = _score.ToString();
-            timescore1.text = "$" + pp.ToString();
-            Coins_SilverCoins += pp;
+            timescore1.text = "$" + timeCoins.ToString();
+            Coins_SilverCoins += timeCoins;
 
             edgedriftscore.text = GetComponent<VehicleStandardInput>()._totaledgedriftscore.ToString();
 
             finalscore += GetComponent<VehicleStandardInput>()._totaledgedriftscore;
-            var ppp = Mathf.FloorToInt(GetComponent<VehicleStandardInput>()._totaledgedriftscore / 10);
-            edgedriftscore1.text = "$" + ppp.ToString();
-            Coins_SilverCoins += ppp;
+            var edgeDriftCoins = Mathf.FloorToInt(GetComponent<VehicleStandardInput>()._totaledgedriftscore / 10);
+            edgedriftscore1.text = "$" + edgeDriftCoins.ToString();
+            Coins_SilverCoins += edgeDriftCoins;
 
             
             if (driftchecker.dc._Task1)
