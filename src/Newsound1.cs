@@ -95,8 +95,7 @@ GameObject car;
 		
 		if (throttleSlider > 0.0f)
 		{
-            float val = throttleSlider / 1.0f;			
-			throttle = val;
+			throttle = throttleSlider / 1.0f;
             breaking = 0;
 		}
 		
