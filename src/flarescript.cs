@@ -3,8 +3,8 @@ using UnityEngine;
 public class flarescript : MonoBehaviour
 {
 
-    float coord1 = 1.2f;
-    float coord2 = -0.2f;
+    float viewportMax = 1.2f;
+    float viewportMin = -0.2f;
     int count;
     float strength = 1;
 
@@ -25,7 +25,7 @@ public class flarescript : MonoBehaviour
         Vector3 coord = Camera.main.WorldToViewportPoint(gameObject.transform.position);
         // The flare is hidden behind the camera, or once it is more than 0.2 of the viewport
         // beyond any screen edge.
-        if (dotp <= 0 || coord.x > coord1 || coord.x < coord2 || coord.y < coord2 || coord.y > coord1)
+        if (dotp <= 0 || coord.x > viewportMax || coord.x < viewportMin || coord.y < viewportMin || coord.y > viewportMax)
         {
             gameObject.GetComponent<LensFlare>().brightness = 0;
         }
