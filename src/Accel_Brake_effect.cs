@@ -6,22 +6,22 @@ using UnityEngine.UI;
 /// </summary>
 public class Accel_Brake_effect : MonoBehaviour {
     private bool GoDown;
-	private float addval;
+	private float tiltAngle;
     public bool forleftright;
 
 	void Update () {
 		if (GoDown == true) {
 			// Going down stops once the angle passes 40, so it settles at 44 (0, 4, ... 44).
-			if (addval >= 0 && addval <= 40) {
-				addval = addval + 4;
+			if (tiltAngle >= 0 && tiltAngle <= 40) {
+				tiltAngle = tiltAngle + 4;
 			}
 		} else {
-			if (addval > 0) {
-				addval = addval - 4;
+			if (tiltAngle > 0) {
+				tiltAngle = tiltAngle - 4;
 				// Clamps so the step back from a value that is not a multiple of 4 never goes
 				// below zero.
-				if (addval < 0) {
-					addval = 0;
+				if (tiltAngle < 0) {
+					tiltAngle = 0;
 				}
 			}
 		}
@@ -29,11 +29,11 @@ public class Accel_Brake_effect : MonoBehaviour {
         // Tilts around X for pedals, or around Y when forleftright is set.
         if (!forleftright)
         {
-            transform.GetComponent<RectTransform>().localRotation = Quaternion.Euler(addval, 0, 0);
+            transform.GetComponent<RectTransform>().localRotation = Quaternion.Euler(tiltAngle, 0, 0);
         }
         else
         {
-            transform.GetComponent<RectTransform>().localRotation = Quaternion.Euler(0, addval, 0);
+            transform.GetComponent<RectTransform>().localRotation = Quaternion.Euler(0, tiltAngle, 0);
         }
 	}
 
