@@ -3,7 +3,7 @@ using UnityEngine;
 public class Gameplayneonlightchange : MonoBehaviour
 {
     public bool lensflareaccess;
-    int k;
+    int colorIndex;
     // Use this for initialization
     void Start()
     {
@@ -12,18 +12,18 @@ public class Gameplayneonlightchange : MonoBehaviour
 
 
     /// <summary>
-    /// Cycles k through 0..9 every 0.2 s, so Allneonlightcolors needs at least ten entries; the
+    /// Cycles colorIndex through 0..9 every 0.2 s, so Allneonlightcolors needs at least ten entries; the
     /// first call uses index 1.
     /// </summary>
     void ColorChange()
     {
-        if (k < 9)
+        if (colorIndex < 9)
         {
-            k++;
+            colorIndex++;
         }
         else
         {
-            k = 0;
+            colorIndex = 0;
         }
 
 
@@ -31,11 +31,11 @@ public class Gameplayneonlightchange : MonoBehaviour
         // lens flare.
         if (!lensflareaccess)
         {
-            gameObject.GetComponent<Projector>().material.color = GameObject.FindGameObjectWithTag("RaceManager").GetComponent<Store_car_assets>().Allneonlightcolors[k];
+            gameObject.GetComponent<Projector>().material.color = GameObject.FindGameObjectWithTag("RaceManager").GetComponent<Store_car_assets>().Allneonlightcolors[colorIndex];
         }
         else
         {
-            gameObject.GetComponent<LensFlare>().color = GameObject.FindGameObjectWithTag("RaceManager").GetComponent<Store_car_assets>().Allneonlightcolors[k];
+            gameObject.GetComponent<LensFlare>().color = GameObject.FindGameObjectWithTag("RaceManager").GetComponent<Store_car_assets>().Allneonlightcolors[colorIndex];
         }
 
 

@@ -12,7 +12,7 @@ public class MyStuff : MonoBehaviour
 	public GameObject[] HeadLights;
 	public MyData[] mydata;
 
-int k=0;
+int colorIndex=0;
 
 
 
@@ -38,23 +38,23 @@ int k=0;
 	}
 	
 	/// <summary>
-	/// k cycles 0 to 9, first use 1, so All_neoncolors needs ten entries. The call repeats every
+	/// colorIndex cycles 0 to 9, first use 1, so All_neoncolors needs ten entries. The call repeats every
 	/// 0.3 s until cancelled.
 	/// </summary>
 	public void Flick ()
 	{
-		if (k < 9) {
-			k++;		
+		if (colorIndex < 9) {
+			colorIndex++;		
 		} else {
-			k =0;
+			colorIndex =0;
 		}
 
 		for (int i = 0; i < HeadLights.Length; i++) {
 
-				HeadLights[i].GetComponent<LensFlare>().color = GameObject.FindGameObjectWithTag("Main").GetComponent<ControllerMenu>().All_neoncolors[k];
+				HeadLights[i].GetComponent<LensFlare>().color = GameObject.FindGameObjectWithTag("Main").GetComponent<ControllerMenu>().All_neoncolors[colorIndex];
 		}
 
-			Main_HeadLight.GetComponent<Projector> ().material.color = GameObject.FindGameObjectWithTag ("Main").GetComponent<ControllerMenu> ().All_neoncolors [k];
+			Main_HeadLight.GetComponent<Projector> ().material.color = GameObject.FindGameObjectWithTag ("Main").GetComponent<ControllerMenu> ().All_neoncolors [colorIndex];
 	Invoke("Flick",0.3f);
 	}
 
