@@ -95,7 +95,7 @@ GameObject car;
 		
 		if (throttleSlider > 0.0f)
 		{
-			throttle = throttleSlider / 1.0f;
+			throttle = throttleSlider;
             breaking = 0;
 		}
 		
