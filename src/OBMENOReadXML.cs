@@ -82,8 +82,7 @@ public class OBMENOReadXML : OBMENOMoreGames
                 // With no resolver, external entities and DTD references in the downloaded text
                 // are not fetched.
                 xmlDoc.XmlResolver = null;
-                try { xmlDoc.LoadXml(www1.text); if (xmlDoc.SelectSingleNode("gameconfigs") == null) LoadLocalXML(); }  // this is the content read from the file. 
-                catch (XmlException) { LoadLocalXML(); }  // a page that is not the settings: the bundled copy
+                LoadDownloadedXml(www1.text);  // this is the content read from the file. 
             }
             else
             {
@@ -93,8 +92,7 @@ public class OBMENOReadXML : OBMENOMoreGames
                 {
                     xmlDoc = new XmlDocument();
                     xmlDoc.XmlResolver = null;
-                    try { xmlDoc.LoadXml(www.text); if (xmlDoc.SelectSingleNode("gameconfigs") == null) LoadLocalXML(); }  // this is the content read from the file. 
-                    catch (XmlException) { LoadLocalXML(); }  // a page that is not the settings: the bundled copy
+                    LoadDownloadedXml(www.text);  // this is the content read from the file. 
                 }
                 else
                 {
@@ -124,8 +122,7 @@ public class OBMENOReadXML : OBMENOMoreGames
                 Debug.Log("null");
                 xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
-                try { xmlDoc.LoadXml(www1.text); if (xmlDoc.SelectSingleNode("gameconfigs") == null) LoadLocalXML(); }  // this is the content read from the file. 
-                catch (XmlException) { LoadLocalXML(); }  // a page that is not the settings: the bundled copy
+                LoadDownloadedXml(www1.text);  // this is the content read from the file. 
             }
             else
             {
@@ -135,8 +132,7 @@ public class OBMENOReadXML : OBMENOMoreGames
                 {
                     xmlDoc = new XmlDocument();
                     xmlDoc.XmlResolver = null;
-                    try { xmlDoc.LoadXml(www.text); if (xmlDoc.SelectSingleNode("gameconfigs") == null) LoadLocalXML(); }  // this is the content read from the file. 
-                    catch (XmlException) { LoadLocalXML(); }  // a page that is not the settings: the bundled copy
+                    LoadDownloadedXml(www.text);  // this is the content read from the file. 
                 }
                 else
                 {
@@ -604,6 +600,24 @@ public class OBMENOReadXML : OBMENOMoreGames
 
     }
 
+
+    /// <summary>
+    /// Reads a downloaded page into xmlDoc; a page that is not XML, or has no gameconfigs root,
+    /// gives way to the bundled copy.
+    /// </summary>
+    private void LoadDownloadedXml(string text)
+    {
+        try
+        {
+            xmlDoc.LoadXml(text);
+            if (xmlDoc.SelectSingleNode("gameconfigs") == null)
+                LoadLocalXML();
+        }
+        catch (XmlException)
+        {
+            LoadLocalXML();
+        }
+    }
 
     /// <summary>
     /// Reads the bundled copy. Resources.Load takes the name without its extension, so a trailing
